@@ -125,7 +125,7 @@ namespace CommBridazo
             // 
             // pictureBox1
             // 
-            this.pictureBox1.Image = global::CommBridazo.Properties.Resources.logoBRIDAZO_jaune;
+            this.pictureBox1.Image = global::VirtualMux.Properties.Resources.logoBRIDAZO_jaune;
             this.pictureBox1.Location = new System.Drawing.Point(4, 4);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(128, 115);

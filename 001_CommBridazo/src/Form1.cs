@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;
+using VirtualMux;
 
 namespace CommBridazo
 {
@@ -29,7 +30,7 @@ namespace CommBridazo
             initSerialPortnameIndex();
             // Must follow InitializeComponent, or the designer's icon and image would overwrite
             // these.
-            this.Icon = CommBridazo.Properties.Resources.Vmux_yellow;
+            this.Icon = VirtualMux.Properties.Resources.Vmux_yellow;
             pictureBox1.Image = null;
         }
 

@@ -1,0 +1,120 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace VirtualMux.Tests
+{
+    /// <summary>
+    /// A device at the far end of a socat pseudo-terminal pair: the program opens the name COMn in
+    /// the working directory, the test plays the device on the other end.
+    /// </summary>
+    public sealed class DevicePty : IDisposable
+    {
+        private readonly Process socat;
+        public readonly string PortName;
+        public readonly string DevicePath;
+        public readonly SerialPort Device;
+
+        public DevicePty(int number)
+        {
+            PortName = "COM" + number;
+            DevicePath = Path.Combine(Environment.CurrentDirectory, PortName + ".dev");
+            socat = Process.Start(new ProcessStartInfo("socat",
+                "pty,raw,echo=0,link=" + PortName + " pty,raw,echo=0,link=" + DevicePath) { UseShellExecute = false });
+            for (int i = 0; i < 100 && !(File.Exists(PortName) && File.Exists(DevicePath)); i++)
+                Thread.Sleep(50);
+            Device = new SerialPort(DevicePath) { ReadTimeout = 3000 };
+            Device.Open();
+        }
+
+        /// <summary>Reads what the program wrote, up to and with the given end.</summary>
+        public string ReadUntil(string end)
+        {
+            string text = "";
+            while (!text.EndsWith(end))
+                text += (char)Device.ReadByte();
+            return text;
+        }
+
+        public void Dispose()
+        {
+            Device.Close();
+            if (!socat.HasExited) socat.Kill();
+            socat.WaitForExit();
+        }
+    }
+
+    public static class UI
+    {
+        /// <summary>Every test runs in a fresh working directory, where the COMn links are made.</summary>
+        public static string NewWorkingDirectory()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "vmux-test-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            Environment.CurrentDirectory = dir;
+            return dir;
+        }
+
+        public static T Get<T>(object owner, string field)
+        {
+            for (Type t = owner.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public);
+                if (f != null) return (T)f.GetValue(owner);
+            }
+            throw new MissingFieldException(owner.GetType().Name, field);
+        }
+
+        public static object Call(object owner, string method, params object[] args)
+        {
+            return owner.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, args);
+        }
+
+        /// <summary>Pumps the window messages until the condition holds or the time is out.</summary>
+        public static bool WaitFor(Func<bool> condition, int milliseconds = 5000)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (watch.ElapsedMilliseconds > milliseconds) return false;
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Runs answer on the next modal window that opens (a dialog or a message box) from inside
+        /// its own message loop, and returns a function that gives the texts it held.
+        /// </summary>
+        public static Func<string> OnNextModal(Action<Form> answer)
+        {
+            string texts = null;
+            Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !before.Contains(f) && f.Visible);
+                if (modal == null) return;
+                timer.Stop();
+                texts = modal.Text + "|" + AllText(modal);
+                answer(modal);
+            };
+            timer.Start();
+            return () => texts;
+        }
+
+        public static string AllText(Control control)
+        {
+            return string.Join("|", control.Controls.Cast<Control>().Select(c => c.Text + "|" + AllText(c)));
+        }
+    }
+}
