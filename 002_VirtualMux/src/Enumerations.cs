@@ -119,4 +119,63 @@ public enum TypeScan
    /// <summary>Buscador irá procurar sempre que receber requisição de scan e até o tempo dela finalizar</summary>
    SCAN_DURING_ALL_TIME
 }
+
+/// <summary>
+/// State of the link between Vmux and a device
+/// </summary>
+public enum ConnectionState
+{
+   DEVICE_DISCONNECTED,
+   DEVICE_CONNECTED,
+   /// <summary>Disconnection asked by Vmux, not a lost link</summary>
+   DESIRED_DISCONNECTION
+}
+
+/// <summary>
+/// Kinds of message the communication library hands to its data callback
+/// </summary>
+public enum TypeData
+{
+   NEW_DEVICE = 0,
+   DATA_MESSAGE = 1,
+   DATA_FROM_BUTTON = 2,
+   DEVICE_REMOVED = 3,
+   INSTRUMENT_FOUND = 4,
+   DISCONNECT = 5,
+   DESIRED_DISCONNECT = 6,
+   CONNECT_SUCCESS = 7,
+   CONNECT_FAIL = 8,
+   SCAN_START = 9,
+   SCAN_STOP = 10,
+   LOG = 11,
+   ERROR = 12,
+   INFO = 13
+}
+
+public enum Language { CHINESE, ENGLISH, FRENCH, GERMAN, ITALIAN, JAPANESE, SPANISH }
+
+/// <summary>
+/// Which name a channel shows for its instrument
+/// </summary>
+public enum DisplayName { ID, SERIAL_NUMBER, DEFAULT_NAME, CUSTOM_NUMBER, CUSTOM_NAME, UNIQUE_NAME }
+
+/// <summary>
+/// Which channel a request from a virtual port goes to
+/// </summary>
+public enum AskingType { ACTIF_ASKING, ACTIVE_COM }
+
+/// <summary>
+/// Which channels the data trigger asks
+/// </summary>
+public enum ExportType { ACTIF, ALL, SEQUENCE }
+
+/// <summary>
+/// Where exported values go
+/// </summary>
+public enum ExportMode { OFF, FILE, FOCUSEDWDNW }
+
+/// <summary>
+/// What the data trigger and the footswitch do
+/// </summary>
+public enum F9Perform { F9_DATAREQ, F9_SEQUENCE }
 }

@@ -3,13 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using System.IO;
-using Gartelio.Comp;
-using ExportManager;
-using InstrumentManager;
-using LogServices;
-using VmuxStatus;
-using VmuxStatus.Configure;
-using VmuxStatus.Modify;
 
 namespace VirtualMux
 {
@@ -134,7 +127,7 @@ namespace VirtualMux
             ComboBox cmb = (ComboBox)sender;
             // The list index is cast straight to Separator, so the item order in the combo must
             // match the enum's numeric values.
-            _viewModel.BetweenSeparator = (ExportManager.Separator)cmb.SelectedIndex;
+            _viewModel.BetweenSeparator = (Separator)cmb.SelectedIndex;
         }
 
 

@@ -15,7 +15,7 @@ namespace VirtualMux
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Application.Run(new CommBridazo.Form1());
+            Application.Run(new Form1());
         }
     }
 }

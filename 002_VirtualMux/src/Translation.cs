@@ -222,9 +222,9 @@ namespace VirtualMux
                 if (VirtualMux.Properties.Resources.eng.Contains("[" + l.ToString() + "]"))
                 {
                     int a = VirtualMux.Properties.Resources.eng.IndexOf("[" + l.ToString() + "]");
-                    // For "[9009]" b is 6, so the text starts at a + 6, just after the closing
-                    // bracket.
-                    int b = ("[" + l.ToString() + "]").Length;
+                    // For "[9009]" b is 8, so the text starts at a + 8, just after the CR LF that
+                    // ends the id line.
+                    int b = ("[" + l.ToString() + "]").Length + 2;
                     byte actu = 0; int n = -1;
                     // Scans one character at a time until a carriage return (byte 13), so each
                     // entry must end in CR; with no CR after it, Substring throws at the end of
