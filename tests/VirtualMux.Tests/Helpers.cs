@@ -13,8 +13,9 @@ using Xunit;
 namespace VirtualMux.Tests
 {
     /// <summary>
-    /// A device at the far end of a socat pseudo-terminal pair: the program opens the name COMn in
-    /// the working directory, the test plays the device on the other end.
+    /// A device at the far end of a socat pseudo-terminal pair: the program opens the name given
+    /// (COMn for the terminal, a path for the SyComLib stand-in), the test plays the device on the
+    /// other end, name + ".dev".
     /// </summary>
     public sealed class DevicePty : IDisposable
     {
@@ -23,9 +24,13 @@ namespace VirtualMux.Tests
         public readonly string DevicePath;
         public readonly SerialPort Device;
 
-        public DevicePty(int number)
+        public DevicePty(int number) : this("COM" + number)
         {
-            PortName = "COM" + number;
+        }
+
+        public DevicePty(string portName)
+        {
+            PortName = portName;
             DevicePath = Path.Combine(Environment.CurrentDirectory, PortName + ".dev");
             socat = Process.Start(new ProcessStartInfo("socat",
                 "pty,raw,echo=0,link=" + PortName + " pty,raw,echo=0,link=" + DevicePath) { UseShellExecute = false });
@@ -49,6 +54,71 @@ namespace VirtualMux.Tests
             Device.Close();
             if (!socat.HasExited) socat.Kill();
             socat.WaitForExit();
+        }
+    }
+
+    /// <summary>
+    /// An instrument played for the SyComLib stand-in: it answers each command it knows after
+    /// Answers, and records every command it gets.
+    /// </summary>
+    public sealed class PlayedInstrument : IDisposable
+    {
+        public readonly DevicePty Pty;
+        public readonly System.Collections.Generic.Dictionary<string, string> Answers = new System.Collections.Generic.Dictionary<string, string>();
+        public readonly System.Collections.Concurrent.BlockingCollection<string> Commands = new System.Collections.Concurrent.BlockingCollection<string>();
+        private readonly Thread player;
+
+        public PlayedInstrument(string name, string id)
+        {
+            Pty = new DevicePty(name);
+            Answers["ID?"] = id;
+            player = new Thread(() =>
+            {
+                while (Pty.Device.IsOpen)
+                {
+                    try
+                    {
+                        string command = Pty.Device.ReadTo("\r");
+                        Commands.Add(command);
+                        string answer;
+                        lock (Answers)
+                            if (Answers.TryGetValue(command, out answer))
+                                Pty.Device.Write(answer + "\r");
+                    }
+                    catch (TimeoutException)
+                    {
+                    }
+                    catch (Exception)
+                    {
+                        return;
+                    }
+                }
+            }) { IsBackground = true };
+            Pty.Device.ReadTimeout = 300;
+            player.Start();
+        }
+
+        /// <summary>The setting entry that plugs this instrument into the stand-in.</summary>
+        public string Setting
+        {
+            get { return "usb," + Path.GetFullPath(Pty.PortName) + ",SY289"; }
+        }
+
+        /// <summary>The next command the program sent, or null when none came in time.</summary>
+        public string NextCommand(int milliseconds = 5000)
+        {
+            string command;
+            return Commands.TryTake(out command, milliseconds) ? command : null;
+        }
+
+        public void Press(string value)
+        {
+            Pty.Device.Write(value + "\r");
+        }
+
+        public void Dispose()
+        {
+            Pty.Dispose();
         }
     }
 
@@ -110,6 +180,14 @@ namespace VirtualMux.Tests
             };
             timer.Start();
             return () => texts;
+        }
+
+        /// <summary>Gives the window with this title the keyboard focus, as a click would.</summary>
+        public static void FocusWindow(string title)
+        {
+            Process xdotool = Process.Start(new ProcessStartInfo("xdotool", "search --name \"^" + title + "$\" windowfocus --sync") { UseShellExecute = false });
+            WaitFor(() => xdotool.HasExited);
+            WaitFor(() => false, 200);
         }
 
         public static string AllText(Control control)

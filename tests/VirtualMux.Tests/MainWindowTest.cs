@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace VirtualMux.Tests
+{
+    /// <summary>
+    /// The main window as Program starts it, in a fresh working directory, with instruments
+    /// played through the SyComLib stand-in.
+    /// </summary>
+    public abstract class MainWindowTest : IDisposable
+    {
+        protected Form1 form;
+        protected readonly List<IDisposable> toDispose = new List<IDisposable>();
+
+        protected MainWindowTest()
+        {
+            UI.NewWorkingDirectory();
+            VMuxSettings.Instance.ResetParameters();
+            VMuxSettings.Instance.SavedInfo.Clear();
+        }
+
+        /// <summary>Plays an instrument at name, answering ID? with id.</summary>
+        protected PlayedInstrument Plug(string name, string id = "SY289")
+        {
+            PlayedInstrument instrument = new PlayedInstrument(name, id);
+            toDispose.Add(instrument);
+            return instrument;
+        }
+
+        /// <summary>Starts the window with the stand-in set to the USB instruments at these names.</summary>
+        protected void Start(params string[] names)
+        {
+            Environment.SetEnvironmentVariable("SYCOMLIB_DEVICES",
+                string.Join(";", names.Select(name => "usb," + Path.GetFullPath(name) + ",SY289")));
+            form = new Form1();
+            form.Show();
+        }
+
+        /// <summary>Waits for the channel's instrument to be connected and named.</summary>
+        protected Instrument Connected(int channel, string name)
+        {
+            Instrument instrument = null;
+            UI.WaitFor(() => form.Mode.Instruments.TryGetValue(channel, out instrument) && instrument.Device != null
+                && instrument.Device.CurrentState == ConnectionState.DEVICE_CONNECTED && instrument.InstrumentDisplayName == name);
+            return instrument;
+        }
+
+        protected SerialPort OpenVirtualPort(int number)
+        {
+            SerialPort port = new SerialPort("COM" + number) { ReadTimeout = 5000 };
+            port.Open();
+            toDispose.Add(port);
+            return port;
+        }
+
+        protected ConnectionPanel Panel(int channel)
+        {
+            return UI.Get<Dictionary<int, ConnectionPanel>>(form, "_connectionPanels")[channel];
+        }
+
+        protected string PanelText(int channel, string label)
+        {
+            return UI.Get<Control>(Panel(channel), label).Text;
+        }
+
+        public virtual void Dispose()
+        {
+            if (form != null && !form.IsDisposed)
+                form.Close();
+            foreach (IDisposable item in toDispose)
+                item.Dispose();
+        }
+    }
+
+    public static class PortExtensions
+    {
+        /// <summary>Reads what the program wrote, up to and with the given end.</summary>
+        public static string ReadUntil(this SerialPort port, string end)
+        {
+            string text = "";
+            while (!text.EndsWith(end))
+                text += (char)port.ReadByte();
+            return text;
+        }
+    }
+}
