@@ -59,13 +59,19 @@ namespace VirtualMux
             }
         }
 
+        private readonly List<CommDevice> _devices = new List<CommDevice>();
+
         private void ComLib_DeviceDetected(object sender, CustomEventArgs<CommDevice> e)
         {
+            lock (_devices)
+                _devices.Add(e.Value);
             DeviceDetectedFunction(e.Value);
         }
 
         private void ComLib_DeviceRemoved(object sender, CustomEventArgs<CommDevice> e)
         {
+            lock (_devices)
+                _devices.Remove(e.Value);
             DeviceRemovedFunction(e.Value);
         }
 
@@ -166,6 +172,210 @@ namespace VirtualMux
                 if (instruments.TryGetValue(channel, out instr))
                     instr.SendCommand(action.Command);
             }
+        }
+
+        /// <summary>
+        /// Devices poll their values while the settings are open or channels are auto-selected.
+        /// </summary>
+        public void SetSettingsOpen(bool isOpen)
+        {
+            IsSettingsOpen = isOpen;
+            RefreshPolling();
+        }
+
+        /// <summary>
+        /// With auto-selection on, an instrument whose value moves becomes the active channel.
+        /// </summary>
+        public void SetChannelAutoSelection(bool isOn)
+        {
+            VMuxSettings.Instance.HasChannelAutoSelection = isOn;
+            foreach (Instrument instr in Instruments.Values)
+            {
+                instr.AutoDetected -= InstrumentAutoDetected;
+                if (isOn)
+                    instr.AutoDetected += InstrumentAutoDetected;
+            }
+            RefreshPolling();
+        }
+
+        private void RefreshPolling()
+        {
+            foreach (Instrument instr in Instruments.Values)
+                if (instr.Device != null)
+                    instr.Device.NeedRefresh = IsSettingsOpen || VMuxSettings.Instance.HasChannelAutoSelection;
+        }
+
+        /// <summary>
+        /// Moves an instrument to another channel; false when that channel is already used.
+        /// </summary>
+        public bool ChangeChannel(int oldChannel, int newChannel)
+        {
+            lock (_instrumentListLock)
+            {
+                Instrument instr;
+                if (dictInstrument.ContainsKey(newChannel) || !dictInstrument.TryGetValue(oldChannel, out instr))
+                    return false;
+                dictInstrument.Remove(oldChannel);
+                freeChannels[oldChannel - 1] = true;
+                instr.ChannelNumber = newChannel;
+                dictInstrument.Add(newChannel, instr);
+                freeChannels[newChannel - 1] = false;
+            }
+            if (CurrentActiveChannel == oldChannel)
+                CurrentActiveChannel = newChannel;
+            UpdateUIFunction();
+            return true;
+        }
+
+        /// <summary>
+        /// Moves an instrument's output to virtual port number; false when the port could not be
+        /// made.
+        /// </summary>
+        public bool ChangeVirtualPort(int channel, int number)
+        {
+            Instrument instr;
+            if (!Instruments.TryGetValue(channel, out instr))
+                return false;
+            ReleaseVirtualPort(instr);
+            return AssignVirtualPort(instr, number, true);
+        }
+
+        /// <summary>
+        /// Sends every instrument to virtual port number, or, with 0, back to the port each had.
+        /// </summary>
+        public void RedirectAll(int number)
+        {
+            Dictionary<int, Instrument> instruments = Instruments;
+            if (VMuxSettings.Instance.PortNumberRedirectAll == 0)
+                foreach (Instrument instr in instruments.Values)
+                    _ownPortNumbers[instr] = instr.VirtualPort != null ? instr.VirtualPort.VirtualPortNumber : -1;
+            foreach (Instrument instr in instruments.Values)
+                ReleaseVirtualPort(instr);
+            VMuxSettings.Instance.PortNumberRedirectAll = number;
+            foreach (Instrument instr in instruments.Values)
+            {
+                int own;
+                bool created = AssignVirtualPort(instr, _ownPortNumbers.TryGetValue(instr, out own) ? own : -1, true);
+                Window.AssignInstrumentToUI(instr.ChannelNumber, instr);
+                if (!created)
+                    ErrorCreateVirtualCom(instr.ChannelNumber);
+            }
+            if (number == 0)
+                _ownPortNumbers.Clear();
+        }
+
+        private readonly Dictionary<Instrument, int> _ownPortNumbers = new Dictionary<Instrument, int>();
+
+        /// <summary>
+        /// Detaches an instrument from its virtual port, and removes the port when no other
+        /// instrument uses it.
+        /// </summary>
+        protected void ReleaseVirtualPort(Instrument instr)
+        {
+            if (instr.VirtualPort == null || instr.VirtualPort.VirtualPort == null)
+                return;
+            lock (lockAddVirtualPort)
+            {
+                AxVSPortAx control = instr.VirtualPort.VirtualPort;
+                control.OnRxChar -= instr.ReceiveFromVirtualPort;
+                bool shared = Instruments.Values.Any(other => other != instr && other.VirtualPort != null && other.VirtualPort.VirtualPort == control);
+                if (!shared)
+                {
+                    usedVirtualPortList.Remove(instr.VirtualPort.VirtualPortNumber);
+                    instr.VirtualPort.DeleteVirtualPort();
+                }
+                instr.VirtualPort = new EltimaVirtualPort();
+            }
+        }
+
+        /// <summary>
+        /// Deletes the channel's instrument, freeing its channel and port. Its device is let go,
+        /// or, without letDeviceGo, kept to join the next configuration.
+        /// </summary>
+        public void DeleteInstrument(int channel, bool letDeviceGo = true)
+        {
+            Instrument instr;
+            if (!Instruments.TryGetValue(channel, out instr))
+                return;
+            if (letDeviceGo)
+            {
+                instr.DeleteInstrument();
+                lock (_devices)
+                    _devices.Remove(instr.Device);
+            }
+            ReleaseVirtualPort(instr);
+            lock (_instrumentListLock)
+            {
+                dictInstrument.Remove(channel);
+                freeChannels[channel - 1] = true;
+            }
+            if (CurrentActiveChannel == channel)
+                CurrentActiveChannel = 0;
+            UpdateUIFunction();
+        }
+
+        /// <summary>
+        /// The instruments as the configuration keeps them.
+        /// </summary>
+        public List<SavedInfos> SaveInstruments()
+        {
+            List<SavedInfos> saved = new List<SavedInfos>();
+            foreach (Instrument instr in Instruments.Values)
+            {
+                BLEDevice bleDevice = instr.Device as BLEDevice;
+                SavedInfos info = bleDevice == null ? new SavedInfos() : new SavedBleInfos
+                {
+                    DongleMacAddress = bleDevice.getMacMaster(),
+                    Bond = bleDevice.BtInstr.bond,
+                    WriteHandle = (int)bleDevice.getWriteHandle()
+                };
+                info.VirtualPortNumber = instr.VirtualPort != null ? instr.VirtualPort.VirtualPortNumber : 0;
+                info.InstrId = instr.Id;
+                info.MultiplicationFactor = (int)instr.MultiplicationFactor;
+                info.InstrName = instr.CustomName;
+                info.UniqueId = instr.UniqueId;
+                info.ChannelNumber = instr.ChannelNumber;
+                info.SerialPortName = instr.SerialPortName;
+                info.IsBle = instr.IsBle;
+                saved.Add(info);
+            }
+            return saved;
+        }
+
+        /// <summary>
+        /// Puts the configuration's instruments on their channels and ports, shown disconnected
+        /// until their device appears; devices already there join them.
+        /// </summary>
+        public void LoadInstruments(List<SavedInfos> saved)
+        {
+            foreach (SavedInfos info in saved)
+            {
+                if (info.ChannelNumber < 1 || info.ChannelNumber > MAX_CHANNELS || Instruments.ContainsKey(info.ChannelNumber))
+                    continue;
+                Instrument instr = new Instrument
+                {
+                    UniqueId = info.UniqueId ?? "",
+                    Id = info.InstrId ?? "",
+                    CustomName = info.InstrName ?? "",
+                    MultiplicationFactor = info.MultiplicationFactor == 0 ? 1 : info.MultiplicationFactor,
+                    ChannelNumber = info.ChannelNumber,
+                    SerialPortName = info.SerialPortName ?? "",
+                    IsBle = info.IsBle
+                };
+                lock (_instrumentListLock)
+                {
+                    dictInstrument.Add(instr.ChannelNumber, instr);
+                    freeChannels[instr.ChannelNumber - 1] = false;
+                }
+                AssignVirtualPort(instr, info.VirtualPortNumber, false);
+                AssignInstrumentToUI(instr.ChannelNumber, instr);
+            }
+            CommDevice[] devices;
+            lock (_devices)
+                devices = _devices.ToArray();
+            foreach (CommDevice device in devices)
+                DeviceDetectedFunction(device);
+            UpdateUIFunction();
         }
 
         #region UI callbacks, through the window

@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using AxVSPortLib;
+using Microsoft.Win32;
 
 namespace VirtualMux
 {
@@ -130,6 +134,10 @@ namespace VirtualMux
         private readonly Translation _translation = new Translation();
         private readonly Dictionary<int, ConnectionPanel> _connectionPanels = new Dictionary<int, ConnectionPanel>();
         private readonly Button[] _channelButtons;
+        private readonly OptionViewModel _optionViewModel = new OptionViewModel();
+        private readonly int _closedHeight;
+        private bool _isSettingsOpen;
+        private bool _isQuitting;
 
         /// <summary>
         /// The virtual port controls, axVSPortAx01 to axVSPortAx32, in order.
@@ -161,6 +169,19 @@ namespace VirtualMux
             _mode = new NormalMode();
             _mode.Window = this;
             _mode.InitMode();
+
+            _closedHeight = Height;
+            btnSettings.Text = _translation.readStringFromFile("strButtonSettingOpen");
+            comboBox_outputPort.Items.Add("---");
+            for (int i = 1; i <= 255; i++)
+                comboBox_outputPort.Items.Add("COM" + i);
+            comboBox_outputPort.SelectedIndex = 0;
+            label_busy.Visible = false;
+            SystemEvents.SessionSwitch += SystemEvents_SessionSwitch;
+
+            // The configuration kept at the config path comes back at start.
+            if (File.Exists(VMuxSettings.ConfigPath))
+                LoadConfiguration(VMuxSettings.ConfigPath);
             UpdateChannels();
         }
 
@@ -177,14 +198,36 @@ namespace VirtualMux
             ComLib.Instance.Init();
         }
 
+        /// <summary>
+        /// The red cross only minimises, unless "Quit on red cross click" is set.
+        /// </summary>
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (!_isQuitting && e.CloseReason == CloseReason.UserClosing && !VMuxSettings.Instance.HasToQuitVMUXOnRedCrossClick)
+            {
+                e.Cancel = true;
+                ShowInTaskbar = VMuxSettings.Instance.MustKeepInTaskbar;
+                WindowState = FormWindowState.Minimized;
+            }
         }
 
         private void Form1_FormClosed(object sender, FormClosedEventArgs e)
         {
+            SystemEvents.SessionSwitch -= SystemEvents_SessionSwitch;
             _mode.Quit();
             ComLib.Instance.Quit();
+        }
+
+        private void Quit()
+        {
+            _isQuitting = true;
+            Close();
+        }
+
+        private void SystemEvents_SessionSwitch(object sender, SessionSwitchEventArgs e)
+        {
+            if (VMuxSettings.Instance.HasToQuitVMUXWhenLogOff)
+                RunOnUI(Quit);
         }
 
         /// <summary>
@@ -211,6 +254,9 @@ namespace VirtualMux
                 if (!_connectionPanels.TryGetValue(channel, out panel))
                 {
                     panel = new ConnectionPanel(channel);
+                    panel.BtnDeleteChannelClick += ConnectionPanel_BtnDeleteChannelClick;
+                    panel.CmbChannelSelectionChanged += ConnectionPanel_CmbChannelSelectionChanged;
+                    panel.CmbOutputComChanged += ConnectionPanel_CmbOutputComChanged;
                     _connectionPanels.Add(channel, panel);
                     pnlSettingsChannel.Controls.Add(panel);
                 }
@@ -312,10 +358,138 @@ namespace VirtualMux
 
         #endregion
 
+        #region Settings panel rows
+
+        private void ConnectionPanel_BtnDeleteChannelClick(object sender, CustomEventArgs<int> args)
+        {
+            _mode.DeleteInstrument(args.Value);
+            RemovePanel(args.Value);
+        }
+
+        private void RemovePanel(int channel)
+        {
+            ConnectionPanel panel;
+            if (!_connectionPanels.TryGetValue(channel, out panel))
+                return;
+            _connectionPanels.Remove(channel);
+            panel.DisposeConnectionPanel();
+            pnlSettingsChannel.Controls.Remove(panel);
+            panel.Dispose();
+        }
+
+        /// <summary>
+        /// A channel already used is refused, and the row shows its channel again.
+        /// </summary>
+        private void ConnectionPanel_CmbChannelSelectionChanged(object sender, MultipleEventArgs<int, int> args)
+        {
+            ConnectionPanel panel = (ConnectionPanel)sender;
+            if (args.Value1 == args.Value2)
+                return;
+            if (!_mode.ChangeChannel(args.Value1, args.Value2))
+            {
+                MessageBox.Show(_translation.readStringFromFile("strMainAlreadyUsedchannel"),
+                    _translation.readStringFromFile("strMainWarning"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                panel.UpdateCmbChannelSelectionIndexDelegate(args.Value1);
+                return;
+            }
+            _connectionPanels.Remove(args.Value1);
+            _connectionPanels.Add(args.Value2, panel);
+            panel.ChannelNumber = args.Value2;
+        }
+
+        /// <summary>
+        /// The port is shown red when it could not be made.
+        /// </summary>
+        private void ConnectionPanel_CmbOutputComChanged(object sender, CustomEventArgs<int> args)
+        {
+            ConnectionPanel panel = (ConnectionPanel)sender;
+            panel.UpdateCmbOutPutComIsOpenDelegate(_mode.ChangeVirtualPort(panel.ChannelNumber, args.Value));
+        }
+
+        #endregion
+
+        #region Configuration
+
+        /// <summary>
+        /// Makes the file's settings and instruments the program's; a file that cannot be read
+        /// gives a message and changes nothing.
+        /// </summary>
+        private void LoadConfiguration(string path)
+        {
+            try
+            {
+                VMuxSettings.Load(path);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show("The configuration file \"" + path + "\" cannot be read: " + (ex.InnerException ?? ex).Message,
+                    _translation.readStringFromFile("strMainWarning"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            foreach (int channel in _mode.Instruments.Keys)
+            {
+                _mode.DeleteInstrument(channel, false);
+                RemovePanel(channel);
+            }
+            chkActiveAutoSelect.Checked = VMuxSettings.Instance.HasChannelAutoSelection;
+            comboBox_outputPort.SelectedIndex = VMuxSettings.Instance.PortNumberRedirectAll;
+            _mode.LoadInstruments(VMuxSettings.Instance.SavedInfo);
+        }
+
+        private void button_Save_Click(object sender, EventArgs e)
+        {
+            VMuxSettings.Instance.SavedInfo = _mode.SaveInstruments();
+            try
+            {
+                VMuxSettings.Instance.Save(VMuxSettings.ConfigPath);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, _translation.readStringFromFile("strMainWarning"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        private void button_load_Click(object sender, EventArgs e)
+        {
+            openFileDialog1.FileName = VMuxSettings.ConfigPath;
+            if (openFileDialog1.ShowDialog() == DialogResult.OK)
+                LoadConfiguration(openFileDialog1.FileName);
+        }
+
+        private void button_setCfg_Click(object sender, EventArgs e)
+        {
+            saveFileDialog1.FileName = VMuxSettings.ConfigPath;
+            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+                VMuxSettings.ConfigPath = saveFileDialog1.FileName;
+        }
+
+        private void button_reset_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show(_translation.readStringFromFile("strResetConfigAreYouSure"), _translation.readStringFromFile("strSettingConfiguration"),
+                    MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                return;
+            foreach (int channel in _mode.Instruments.Keys)
+            {
+                _mode.DeleteInstrument(channel);
+                RemovePanel(channel);
+            }
+            VMuxSettings.Instance.ResetParameters();
+            VMuxSettings.Instance.SavedInfo.Clear();
+            chkActiveAutoSelect.Checked = false;
+            comboBox_outputPort.SelectedIndex = 0;
+            UpdateChannels();
+        }
+
+        #endregion
+
         #region Handlers the designer wires
 
+        /// <summary>
+        /// A channel button makes its channel the active one.
+        /// </summary>
         private void virtualCOM_Click(object sender, EventArgs e)
         {
+            _mode.CurrentActiveChannel = int.Parse(((Button)sender).Text);
         }
 
         private void axVSPortAx_OnRxChar(object sender, _IVSPortAxEvents_OnRxCharEvent e)
@@ -326,60 +500,133 @@ namespace VirtualMux
         {
         }
 
+        /// <summary>
+        /// Opens the options; with password protection on, only after the right password.
+        /// </summary>
         private void button_export_Click(object sender, EventArgs e)
         {
+            if (VMuxSettings.Instance.HasPasswordProtection && AskPassword() != VMuxSettings.Instance.DefinedPassword)
+            {
+                MessageBox.Show("Wrong password.", _translation.readStringFromFile("strMainWarning"), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            DisplayName displayName = VMuxSettings.Instance.ChoosenDisplayName;
+            bool runAtStartup = VMuxSettings.Instance.MustRunVmuxAtStartUp;
+            using (OptionsForm options = new OptionsForm(_optionViewModel))
+                options.ShowDialog(this);
+            if (VMuxSettings.Instance.ChoosenDisplayName != displayName)
+                foreach (Instrument instr in _mode.Instruments.Values)
+                    instr.SendSelectedIdCommand();
+            if (VMuxSettings.Instance.MustRunVmuxAtStartUp != runAtStartup)
+                ApplyRunAtStartup();
+        }
+
+        /// <summary>
+        /// The current user's Run key starts the program when the setting is on.
+        /// </summary>
+        private void ApplyRunAtStartup()
+        {
+            using (RegistryKey run = Registry.CurrentUser.CreateSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run"))
+            {
+                if (VMuxSettings.Instance.MustRunVmuxAtStartUp)
+                    run.SetValue("Vmux", Application.ExecutablePath);
+                else
+                    run.DeleteValue("Vmux", false);
+            }
+        }
+
+        private string AskPassword()
+        {
+            using (Form dialog = new Form())
+            {
+                TextBox password = new TextBox { PasswordChar = '*', Bounds = new Rectangle(10, 10, 200, 20) };
+                Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Bounds = new Rectangle(54, 40, 75, 23) };
+                Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Bounds = new Rectangle(135, 40, 75, 23) };
+                dialog.Text = _translation.readStringFromFile("strOptionProtectPassword");
+                dialog.ClientSize = new Size(220, 73);
+                dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
+                dialog.StartPosition = FormStartPosition.CenterParent;
+                dialog.Controls.AddRange(new Control[] { password, ok, cancel });
+                dialog.AcceptButton = ok;
+                dialog.CancelButton = cancel;
+                return dialog.ShowDialog(this) == DialogResult.OK ? password.Text : null;
+            }
         }
 
         private void button_scan_Click(object sender, EventArgs e)
         {
         }
 
+        /// <summary>
+        /// Opens or closes the settings panel; the devices poll their values while it is open.
+        /// </summary>
         private void button_details_Click(object sender, EventArgs e)
         {
+            _isSettingsOpen = !_isSettingsOpen;
+            Height = _isSettingsOpen ? pnlChannelOptions.Bottom + 8 + (Height - ClientSize.Height) : _closedHeight;
+            btnSettings.Text = _translation.readStringFromFile(_isSettingsOpen ? "strButtonSettingClose" : "strButtonSettingOpen");
+            _mode.SetSettingsOpen(_isSettingsOpen);
         }
 
         private void button_license_Click(object sender, EventArgs e)
         {
-        }
-
-        private void button_setCfg_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void button_load_Click(object sender, EventArgs e)
-        {
-        }
-
-        private void button_Save_Click(object sender, EventArgs e)
-        {
+            Assembly assembly = Assembly.GetExecutingAssembly();
+            MessageBox.Show(((AssemblyProductAttribute)assembly.GetCustomAttribute(typeof(AssemblyProductAttribute))).Product
+                + " " + assembly.GetName().Version + Environment.NewLine
+                + ((AssemblyCopyrightAttribute)assembly.GetCustomAttribute(typeof(AssemblyCopyrightAttribute))).Copyright,
+                btnLicense.Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
         private void button_quit_Click(object sender, EventArgs e)
         {
+            Quit();
         }
 
+        /// <summary>
+        /// Shows the help document shipped beside the program.
+        /// </summary>
         private void button_help_Click(object sender, EventArgs e)
         {
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "VirtualMux.help.txt");
+            using (Form help = new Form())
+            {
+                help.Text = _translation.readStringFromFile("strButtonHelp");
+                help.ClientSize = new Size(520, 360);
+                help.Controls.Add(new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Dock = DockStyle.Fill,
+                    Text = File.Exists(path) ? File.ReadAllText(path) : path + " is missing." });
+                help.ShowDialog(this);
+            }
         }
 
+        /// <summary>
+        /// Opens the terminal on the active channel's virtual port, as an outside program would.
+        /// </summary>
         private void button_terminal_Click(object sender, EventArgs e)
         {
+            Instrument active;
+            if (_mode.Instruments.TryGetValue(_mode.CurrentActiveChannel, out active) && active.VirtualPort != null)
+                Program.startup_serialPortname = "COM" + active.VirtualPort.VirtualPortNumber;
+            new CommBridazo.Form1().Show();
         }
 
-        private void button_reset_Click(object sender, EventArgs e)
-        {
-        }
-
+        /// <summary>
+        /// "---" gives each instrument its own port back; a COM port takes them all.
+        /// </summary>
         private void comboBox_outputPort_SelectionChangeCommitted(object sender, EventArgs e)
         {
+            _mode.RedirectAll(comboBox_outputPort.SelectedIndex);
+            if (comboBox_outputPort.SelectedIndex > 0)
+                UpdateInfoMessage(_translation.readStringFromFile("strBluetoothMessageRedirectAll"));
         }
 
         private void chkActiveAutoSelect_CheckedChanged(object sender, EventArgs e)
         {
+            _mode.SetChannelAutoSelection(chkActiveAutoSelect.Checked);
         }
 
         private void label_busy_TextChanged(object sender, EventArgs e)
         {
+            label_busy.Visible = !string.IsNullOrEmpty(label_busy.Text);
         }
 
         #endregion

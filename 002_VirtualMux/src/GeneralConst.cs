@@ -106,7 +106,7 @@ namespace VirtualMux
                 case Separator.CR_LF: list.Add(new ExportSeparator('\r')); list.Add(new ExportSeparator('\n')); break;
                 case Separator.DDOT: list.Add(new ExportSeparator(':')); break;
                 case Separator.DDOT_TAB: list.Add(new ExportSeparator(':')); list.Add(new ExportSeparator('\t')); break;
-                case Separator.DCOMMA: list.Add(new ExportSeparator(',')); list.Add(new ExportSeparator(',')); break;
+                case Separator.DCOMMA: list.Add(new ExportSeparator(';')); break;
                 case Separator.UP: list.Add(new ExportSeparator(Keys.Up)); break;
                 case Separator.DOWN: list.Add(new ExportSeparator(Keys.Down)); break;
                 case Separator.LEFT: list.Add(new ExportSeparator(Keys.Left)); break;

@@ -422,7 +422,7 @@ namespace VirtualMux
             this.rbnOS.Size = new System.Drawing.Size(108, 17);
             this.rbnOS.TabIndex = 2;
             this.rbnOS.TabStop = true;
-            this.rbnOS.Tag = "DEFAULT_BY_OS";
+            this.rbnOS.Tag = "DEFINED_BY_OS";
             this.rbnOS.Text = "Operating System";
             this.rbnOS.UseVisualStyleBackColor = true;
             // 

@@ -68,7 +68,7 @@ namespace VirtualMux
     /// <summary>
     /// Stored with its base fields plus the three Bluetooth-specific elements below.
     /// </summary>
-    class SavedBleInfos : SavedInfos
+    public class SavedBleInfos : SavedInfos
     {
         [XmlElement("Dongle_mac_address")]
         public string DongleMacAddress

@@ -1,10 +1,16 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Serialization;
 
 namespace VirtualMux
 {
     /// <summary>
-    /// The program's settings, one shared instance, and the instruments kept in the configuration.
+    /// The program's settings, one shared instance, and the instruments kept in the configuration;
+    /// the configuration file is this class through XmlSerializer.
     /// </summary>
+    [XmlInclude(typeof(SavedBleInfos))]
     public class VMuxSettings
     {
         private static VMuxSettings _instance;
@@ -25,7 +31,17 @@ namespace VirtualMux
         public Separator BetweenSeparator { get; set; }
         public Separator EndSeparator { get; set; }
         public F9Perform F9Perform { get; set; }
+        [XmlIgnore]
         public ITriggerSource DataTrigger { get; set; }
+
+        /// <summary>
+        /// The data trigger as the configuration file keeps it, by name.
+        /// </summary>
+        public string DataTriggerName
+        {
+            get { return DataTrigger == null ? null : DataTrigger.Name; }
+            set { DataTrigger = TriggerManager.Instance.Triggers.FirstOrDefault(trigger => trigger.Name == value) ?? DataTrigger; }
+        }
         public DisplayName ChoosenDisplayName { get; set; }
         public string ExportFilename { get; set; }
         public string ExportFilePath { get; set; }
@@ -49,7 +65,10 @@ namespace VirtualMux
 
         public List<SavedInfos> SavedInfo { get; set; }
 
-        private VMuxSettings()
+        /// <summary>
+        /// Only the configuration file makes another instance than the shared one.
+        /// </summary>
+        public VMuxSettings()
         {
             SavedInfo = new List<SavedInfos>();
             ResetParameters();
@@ -83,6 +102,39 @@ namespace VirtualMux
             HasToQuitVMUXOnRedCrossClick = false;
             HasChannelAutoSelection = false;
             PortNumberRedirectAll = 0;
+        }
+
+        /// <summary>
+        /// Where the configuration file is kept: the path written in VirtualMux.configpath in the
+        /// working directory, else VirtualMux.xml there.
+        /// </summary>
+        public static string ConfigPath
+        {
+            get
+            {
+                string pointer = Path.Combine(Environment.CurrentDirectory, "VirtualMux.configpath");
+                return File.Exists(pointer) ? File.ReadAllText(pointer).Trim() : Path.Combine(Environment.CurrentDirectory, "VirtualMux.xml");
+            }
+            set { File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "VirtualMux.configpath"), value); }
+        }
+
+        /// <summary>
+        /// Writes the settings and the saved instruments to the file.
+        /// </summary>
+        public void Save(string path)
+        {
+            using (StreamWriter writer = new StreamWriter(path))
+                new XmlSerializer(typeof(VMuxSettings)).Serialize(writer, this);
+        }
+
+        /// <summary>
+        /// Makes the file's settings and instruments the shared ones. A file that cannot be read
+        /// throws, and the settings stay as they were.
+        /// </summary>
+        public static void Load(string path)
+        {
+            using (StreamReader reader = new StreamReader(path))
+                _instance = (VMuxSettings)new XmlSerializer(typeof(VMuxSettings)).Deserialize(reader);
         }
     }
 }

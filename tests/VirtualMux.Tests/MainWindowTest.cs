@@ -70,7 +70,7 @@ namespace VirtualMux.Tests
         public virtual void Dispose()
         {
             if (form != null && !form.IsDisposed)
-                form.Close();
+                UI.Call(form, "Quit");
             foreach (IDisposable item in toDispose)
                 item.Dispose();
         }
