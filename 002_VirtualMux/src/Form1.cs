@@ -563,7 +563,7 @@ namespace VirtualMux
         private void button_details_Click(object sender, EventArgs e)
         {
             _isSettingsOpen = !_isSettingsOpen;
-            Height = _isSettingsOpen ? pnlChannelOptions.Bottom + 8 + (Height - ClientSize.Height) : _closedHeight;
+            Height = _isSettingsOpen ? Math.Max(panel3.Bottom, pnlButtonSettings.Bottom) + 8 + (Height - ClientSize.Height) : _closedHeight;
             btnSettings.Text = _translation.readStringFromFile(_isSettingsOpen ? "strButtonSettingClose" : "strButtonSettingOpen");
             _mode.SetSettingsOpen(_isSettingsOpen);
         }

@@ -35,7 +35,7 @@ namespace AxVSPortLib
         private string _linkPath;
         private Thread _reader;
 
-        /// <summary>Raised on the reading thread when text arrives; ReadStr takes it.</summary>
+        /// <summary>Raised on the reading thread when text arrives; ReadStr gives it.</summary>
         public event _IVSPortAxEvents_OnRxCharEventHandler OnRxChar;
 
         public AxHost.State OcxState { get; set; }
@@ -124,14 +124,12 @@ namespace AxVSPortLib
             _received.Length = 0;
         }
 
-        /// <summary>Returns the text received since the last call, and empties it.</summary>
+        /// <summary>Returns the text whose arrival raised OnRxChar.</summary>
         public string ReadStr()
         {
             lock (_received)
             {
-                string text = _received.ToString();
-                _received.Length = 0;
-                return text;
+                return _received.ToString();
             }
         }
 
@@ -164,9 +162,14 @@ namespace AxVSPortLib
                 {
                     _received.Append(Encoding.GetEncoding(28591).GetString(buffer, 0, (int)count));
                 }
+                // Every handler of the event reads the same text; it is gone once all have run.
                 _IVSPortAxEvents_OnRxCharEventHandler handler = OnRxChar;
                 if (handler != null)
                     handler(this, new _IVSPortAxEvents_OnRxCharEvent((int)count));
+                lock (_received)
+                {
+                    _received.Length = 0;
+                }
             }
         }
 

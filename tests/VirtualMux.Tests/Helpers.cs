@@ -175,7 +175,9 @@ namespace VirtualMux.Tests
                 Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !before.Contains(f) && f.Visible);
                 if (modal == null) return;
                 timer.Stop();
-                texts = modal.Text + "|" + AllText(modal);
+                // A message box draws its text itself: it is read from the box's own field.
+                FieldInfo message = modal.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                texts = modal.Text + "|" + AllText(modal) + "|" + (message == null ? "" : message.GetValue(modal));
                 answer(modal);
             };
             timer.Start();
@@ -188,6 +190,11 @@ namespace VirtualMux.Tests
             Process xdotool = Process.Start(new ProcessStartInfo("xdotool", "search --name \"^" + title + "$\" windowfocus --sync") { UseShellExecute = false });
             WaitFor(() => xdotool.HasExited);
             WaitFor(() => false, 200);
+        }
+
+        public static Control[] AllControls(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c))).ToArray();
         }
 
         public static string AllText(Control control)

@@ -7,7 +7,7 @@ using Xunit;
 namespace VirtualMux.Tests
 {
     /// <summary>The terminal window (CommBridazo.Form1) against a device on a pseudo-terminal.</summary>
-    public class TerminalTests
+    public class TerminalTests : IDisposable
     {
         private readonly CommBridazo.Form1 form;
 
@@ -16,6 +16,11 @@ namespace VirtualMux.Tests
             UI.NewWorkingDirectory();
             form = new CommBridazo.Form1();
             form.Show();
+        }
+
+        public void Dispose()
+        {
+            form.Dispose();
         }
 
         private T Control<T>(string name) { return UI.Get<T>(form, name); }
