@@ -16,7 +16,7 @@ namespace VirtualMux
     /// instrument, and the buttons of the program's jobs. The mode it creates finds the
     /// instruments; the window shows them.
     /// </summary>
-    public partial class Form1 : Form
+    public partial class Form1 : Form, IMessageFilter
     {
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Panel pnlChannels;
@@ -138,6 +138,13 @@ namespace VirtualMux
         private readonly int _closedHeight;
         private bool _isSettingsOpen;
         private bool _isQuitting;
+        /// <summary>
+        /// The keyboard triggers whose key is registered, once per registration.
+        /// </summary>
+        private readonly List<KeyboardTrigger> _registeredTriggers = new List<KeyboardTrigger>();
+        private readonly SequenceDisplayViewModel _sequenceViewModel = new SequenceDisplayViewModel();
+        private SequencesDisplay _sequencesDisplay;
+        private int _lastAskedChannel;
 
         /// <summary>
         /// The virtual port controls, axVSPortAx01 to axVSPortAx32, in order.
@@ -178,8 +185,18 @@ namespace VirtualMux
             comboBox_outputPort.SelectedIndex = 0;
             label_busy.Visible = false;
             SystemEvents.SessionSwitch += SystemEvents_SessionSwitch;
+            foreach (KeyboardTrigger trigger in TriggerManager.Instance.Triggers.OfType<KeyboardTrigger>())
+            {
+                trigger.RegisterKeyEvent += KeyboardTrigger_RegisterKeyEvent;
+                trigger.UnregisterKeyEvent += KeyboardTrigger_UnregisterKeyEvent;
+                trigger.Triggered += Trigger_Triggered;
+            }
+            Application.AddMessageFilter(this);
+            _sequenceViewModel.SetMode(_mode);
+            _sequenceViewModel.NoTriggerEvent += SequenceViewModel_NoTriggerEvent;
 
             // The configuration kept at the config path comes back at start.
+            VMuxSettings.Instance.DataTrigger.EnableTrigger();
             if (File.Exists(VMuxSettings.ConfigPath))
                 LoadConfiguration(VMuxSettings.ConfigPath);
             UpdateChannels();
@@ -214,6 +231,15 @@ namespace VirtualMux
         private void Form1_FormClosed(object sender, FormClosedEventArgs e)
         {
             SystemEvents.SessionSwitch -= SystemEvents_SessionSwitch;
+            Application.RemoveMessageFilter(this);
+            foreach (KeyboardTrigger trigger in TriggerManager.Instance.Triggers.OfType<KeyboardTrigger>())
+            {
+                trigger.RegisterKeyEvent -= KeyboardTrigger_RegisterKeyEvent;
+                trigger.UnregisterKeyEvent -= KeyboardTrigger_UnregisterKeyEvent;
+                trigger.Triggered -= Trigger_Triggered;
+            }
+            if (_sequencesDisplay != null)
+                _sequencesDisplay.Close();
             _mode.Quit();
             ComLib.Instance.Quit();
         }
@@ -350,10 +376,157 @@ namespace VirtualMux
         }
 
         /// <summary>
-        /// What the data trigger key and the footswitch do.
+        /// A footswitch press does what the data trigger key does.
         /// </summary>
         public void PerformDataTrigger()
         {
+            RunOnUI(() => Trigger_Triggered(VMuxSettings.Instance.DataTrigger, EventArgs.Empty));
+        }
+
+        #endregion
+
+        #region Data trigger and sequence
+
+        private void KeyboardTrigger_RegisterKeyEvent(object sender, EventArgs e)
+        {
+            _registeredTriggers.Add((KeyboardTrigger)sender);
+        }
+
+        private void KeyboardTrigger_UnregisterKeyEvent(object sender, CustomEventArgs<Keys> e)
+        {
+            _registeredTriggers.Remove((KeyboardTrigger)sender);
+        }
+
+        private const int WM_KEYDOWN = 0x100;
+        private const int WM_SYSKEYDOWN = 0x104;
+
+        /// <summary>
+        /// A registered key, pressed in any window of the program, fires its trigger; modifier 2
+        /// is Ctrl.
+        /// </summary>
+        public bool PreFilterMessage(ref Message m)
+        {
+            if (m.Msg != WM_KEYDOWN && m.Msg != WM_SYSKEYDOWN)
+                return false;
+            Keys key = (Keys)(m.WParam.ToInt64() & (long)Keys.KeyCode);
+            int modifier = (ModifierKeys & Keys.Control) == Keys.Control ? 2 : 0;
+            KeyboardTrigger[] fired = _registeredTriggers.Where(t => t.Key == key && t.Modifier == modifier).Distinct().ToArray();
+            foreach (KeyboardTrigger trigger in fired)
+                trigger.Fire();
+            return fired.Length > 0;
+        }
+
+        /// <summary>
+        /// A trigger fired: the running sequence's timer trigger starts or stops the timer, the
+        /// current step's trigger runs the step, and otherwise the data trigger does what
+        /// "F9/Footswitch performs..." says.
+        /// </summary>
+        private void Trigger_Triggered(object sender, EventArgs e)
+        {
+            if (_sequenceViewModel.IsSequenceActive)
+            {
+                if (_sequenceViewModel.Timer.IsActive && sender == _sequenceViewModel.Timer.TimerTrigger)
+                {
+                    if (_sequenceViewModel.HasTimerRunning)
+                        _sequenceViewModel.StopTimer();
+                    else
+                        _sequenceViewModel.StartSequenceWithTimer();
+                    return;
+                }
+                SequenceObject step = _sequenceViewModel.GetCurrentSequenceAction;
+                if (!_sequenceViewModel.Timer.IsActive && step != null && sender == step.Trigger)
+                {
+                    PerformSequenceStep();
+                    return;
+                }
+            }
+            if (sender != VMuxSettings.Instance.DataTrigger)
+                return;
+            if (VMuxSettings.Instance.F9Perform == F9Perform.F9_SEQUENCE)
+                ShowSequence();
+            else
+                RequestData();
+        }
+
+        /// <summary>
+        /// Asks a value of the active channel, of every channel, or of the next channel in turn,
+        /// after the export type; each reply is exported and written to its virtual port.
+        /// </summary>
+        private void RequestData()
+        {
+            Dictionary<int, Instrument> instruments = _mode.Instruments;
+            Instrument instr;
+            switch (VMuxSettings.Instance.ExportType)
+            {
+                case ExportType.ACTIF:
+                    if (instruments.TryGetValue(_mode.CurrentActiveChannel, out instr))
+                        instr.SendCommand("?");
+                    break;
+                case ExportType.ALL:
+                    foreach (Instrument each in instruments.Values.OrderBy(i => i.ChannelNumber))
+                        each.SendCommand("?");
+                    break;
+                case ExportType.SEQUENCE:
+                    if (instruments.Count == 0)
+                        break;
+                    int[] channels = instruments.Keys.OrderBy(c => c).ToArray();
+                    _lastAskedChannel = channels.FirstOrDefault(c => c > _lastAskedChannel);
+                    if (_lastAskedChannel == 0)
+                        _lastAskedChannel = channels[0];
+                    instruments[_lastAskedChannel].SendCommand("?");
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// Shows the sequence defined in the options and starts it; a sequence already running is
+        /// only shown again.
+        /// </summary>
+        private void ShowSequence()
+        {
+            if (_sequencesDisplay != null && !_sequencesDisplay.IsDisposed)
+            {
+                _sequencesDisplay.Show();
+                return;
+            }
+            List<SequenceObject> steps = _optionViewModel.SequenceViewModel.Sequence.ToList();
+            if (steps.Count == 0)
+            {
+                UpdateInfoMessage("Define a sequence in the options first.");
+                return;
+            }
+            _sequenceViewModel.AddSequencesList(steps);
+            _sequenceViewModel.Timer = _optionViewModel.SequenceViewModel.Timer;
+            _sequencesDisplay = new SequencesDisplay(_sequenceViewModel);
+            _sequencesDisplay.FormClosed += (sender, e) => _sequenceViewModel.EndSequence();
+            _sequencesDisplay.Show();
+        }
+
+        /// <summary>
+        /// Sends the current step's action to its channels and moves to the next step.
+        /// </summary>
+        private void PerformSequenceStep()
+        {
+            SequenceObject step = _sequenceViewModel.GetCurrentSequenceAction;
+            _mode.SendCommandToAll(step.ListChannels, step.Action);
+            _sequenceViewModel.ActiveNextAction();
+        }
+
+        private void SequenceViewModel_NoTriggerEvent(object sender, EventArgs e)
+        {
+            PerformSequenceStep();
+        }
+
+        /// <summary>
+        /// Moves the key registration from the old data trigger to the current one.
+        /// </summary>
+        private void ApplyDataTrigger(ITriggerSource old)
+        {
+            if (old == VMuxSettings.Instance.DataTrigger)
+                return;
+            if (old != null)
+                old.DisableTrigger();
+            VMuxSettings.Instance.DataTrigger.EnableTrigger();
         }
 
         #endregion
@@ -416,6 +589,7 @@ namespace VirtualMux
         /// </summary>
         private void LoadConfiguration(string path)
         {
+            ITriggerSource dataTrigger = VMuxSettings.Instance.DataTrigger;
             try
             {
                 VMuxSettings.Load(path);
@@ -434,6 +608,7 @@ namespace VirtualMux
             chkActiveAutoSelect.Checked = VMuxSettings.Instance.HasChannelAutoSelection;
             comboBox_outputPort.SelectedIndex = VMuxSettings.Instance.PortNumberRedirectAll;
             _mode.LoadInstruments(VMuxSettings.Instance.SavedInfo);
+            ApplyDataTrigger(dataTrigger);
         }
 
         private void button_Save_Click(object sender, EventArgs e)
@@ -473,8 +648,10 @@ namespace VirtualMux
                 _mode.DeleteInstrument(channel);
                 RemovePanel(channel);
             }
+            ITriggerSource dataTrigger = VMuxSettings.Instance.DataTrigger;
             VMuxSettings.Instance.ResetParameters();
             VMuxSettings.Instance.SavedInfo.Clear();
+            ApplyDataTrigger(dataTrigger);
             chkActiveAutoSelect.Checked = false;
             comboBox_outputPort.SelectedIndex = 0;
             UpdateChannels();
@@ -511,6 +688,7 @@ namespace VirtualMux
                 return;
             }
             DisplayName displayName = VMuxSettings.Instance.ChoosenDisplayName;
+            ITriggerSource dataTrigger = VMuxSettings.Instance.DataTrigger;
             bool runAtStartup = VMuxSettings.Instance.MustRunVmuxAtStartUp;
             using (OptionsForm options = new OptionsForm(_optionViewModel))
                 options.ShowDialog(this);
@@ -519,6 +697,7 @@ namespace VirtualMux
                     instr.SendSelectedIdCommand();
             if (VMuxSettings.Instance.MustRunVmuxAtStartUp != runAtStartup)
                 ApplyRunAtStartup();
+            ApplyDataTrigger(dataTrigger);
         }
 
         /// <summary>

@@ -103,6 +103,15 @@ namespace VirtualMux
 		public event EventHandler Triggered;
 
 		/// <summary>
+		/// Called by whoever registered the key, when it is pressed.
+		/// </summary>
+		public void Fire()
+		{
+			if (Triggered != null)
+				Triggered(this, EventArgs.Empty);
+		}
+
+		/// <summary>
 		/// Does nothing unless a handler has subscribed to RegisterKeyEvent.
 		/// </summary>
 		public void EnableTrigger()

@@ -104,11 +104,15 @@ namespace VirtualMux.Tests
             get { return "usb," + Path.GetFullPath(Pty.PortName) + ",SY289"; }
         }
 
-        /// <summary>The next command the program sent, or null when none came in time.</summary>
+        /// <summary>
+        /// The next command the program sent, or null when none came in time; the window messages
+        /// are pumped meanwhile.
+        /// </summary>
         public string NextCommand(int milliseconds = 5000)
         {
-            string command;
-            return Commands.TryTake(out command, milliseconds) ? command : null;
+            string command = null;
+            UI.WaitFor(() => Commands.TryTake(out command), milliseconds);
+            return command;
         }
 
         public void Press(string value)
@@ -188,6 +192,14 @@ namespace VirtualMux.Tests
         public static void FocusWindow(string title)
         {
             Process xdotool = Process.Start(new ProcessStartInfo("xdotool", "search --name \"^" + title + "$\" windowfocus --sync") { UseShellExecute = false });
+            WaitFor(() => xdotool.HasExited);
+            WaitFor(() => false, 200);
+        }
+
+        /// <summary>Presses a key in the window that has the focus, with xdotool.</summary>
+        public static void PressKey(string key)
+        {
+            Process xdotool = Process.Start(new ProcessStartInfo("xdotool", "key " + key) { UseShellExecute = false });
             WaitFor(() => xdotool.HasExited);
             WaitFor(() => false, 200);
         }
