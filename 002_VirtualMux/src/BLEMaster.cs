@@ -381,6 +381,8 @@ namespace VirtualMux
                 var spl = listMac.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
                 MacAlreadyOnDongle.ReplaceAll(spl);
             }
+            // The saved instruments of this dongle that are not paired join SimpleMacOnDongle.
+            listMacInConfigList(MacAlreadyOnDongle.ToList());
         }
 
         public void DisconnectInstrWithReset(BLEDevice instr)

@@ -192,6 +192,7 @@ namespace VirtualMux
                 trigger.Triggered += Trigger_Triggered;
             }
             Application.AddMessageFilter(this);
+            ComLib.Instance.MastersChanged += ComLib_MastersChanged;
             _sequenceViewModel.SetMode(_mode);
             _sequenceViewModel.NoTriggerEvent += SequenceViewModel_NoTriggerEvent;
 
@@ -232,6 +233,7 @@ namespace VirtualMux
         {
             SystemEvents.SessionSwitch -= SystemEvents_SessionSwitch;
             Application.RemoveMessageFilter(this);
+            ComLib.Instance.MastersChanged -= ComLib_MastersChanged;
             foreach (KeyboardTrigger trigger in TriggerManager.Instance.Triggers.OfType<KeyboardTrigger>())
             {
                 trigger.RegisterKeyEvent -= KeyboardTrigger_RegisterKeyEvent;
@@ -371,8 +373,16 @@ namespace VirtualMux
                 label_connected.Text = _translation.readStringFromFile("strMainChannelConnected") + " " + connected;
                 label_disconnected.Text = _translation.readStringFromFile("strMainChannelDisconnected") + " " + disconnected;
                 label_free.Text = _translation.readStringFromFile("strMainChannelFree") + " " + (AbstractMode.MAX_CHANNELS - instruments.Count);
-                label_dongle.Text = _translation.readStringFromFile("strMainDongle") + " " + ComLib.Instance.BleMasters.Length;
+                BLEMaster[] dongles = ComLib.Instance.BleMasters;
+                label_dongle.Text = _translation.readStringFromFile("strMainDongle") + " " + dongles.Length
+                    + (dongles.Any(dongle => dongle.HasWrongFirmware) ? " (" + _translation.readStringFromFile("strMainWarning") + ": firmware)" : "");
+                label_busy.Text = dongles.Any(dongle => dongle.IsScanning) ? _translation.readStringFromFile("strScanningScanning") : "";
             });
+        }
+
+        private void ComLib_MastersChanged(object sender, EventArgs e)
+        {
+            UpdateChannels();
         }
 
         /// <summary>
@@ -732,8 +742,27 @@ namespace VirtualMux
             }
         }
 
+        /// <summary>
+        /// Every dongle with room scans for a while and connects the instruments it finds.
+        /// </summary>
         private void button_scan_Click(object sender, EventArgs e)
         {
+            BLEMaster[] dongles = ComLib.Instance.BleMasters;
+            string message = null;
+            if (dongles.Length == 0)
+                message = _translation.readStringFromFile("strBluetoothMessageNoDongle");
+            else if (dongles.All(dongle => dongle.ConnectedDevices >= dongle.Capacity))
+                message = _translation.readStringFromFile("strBluetoothMessageAllDongleFull");
+            if (message != null)
+            {
+                MessageBox.Show(message, _translation.readStringFromFile("strMainWarning"), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            foreach (BLEMaster dongle in dongles.Where(dongle => dongle.ConnectedDevices < dongle.Capacity))
+            {
+                dongle.IsScanningByAddress = false;
+                dongle.StartScan(-1);
+            }
         }
 
         /// <summary>
