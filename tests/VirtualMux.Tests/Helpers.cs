@@ -32,6 +32,8 @@ namespace VirtualMux.Tests
         {
             PortName = portName;
             DevicePath = Path.Combine(Environment.CurrentDirectory, PortName + ".dev");
+            File.Delete(PortName);
+            File.Delete(DevicePath);
             socat = Process.Start(new ProcessStartInfo("socat",
                 "pty,raw,echo=0,link=" + PortName + " pty,raw,echo=0,link=" + DevicePath) { UseShellExecute = false });
             for (int i = 0; i < 100 && !(File.Exists(PortName) && File.Exists(DevicePath)); i++)

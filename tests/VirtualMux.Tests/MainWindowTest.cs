@@ -34,8 +34,13 @@ namespace VirtualMux.Tests
         /// <summary>Starts the window with the stand-in set to the USB instruments at these names.</summary>
         protected void Start(params string[] names)
         {
-            Environment.SetEnvironmentVariable("SYCOMLIB_DEVICES",
-                string.Join(";", names.Select(name => "usb," + Path.GetFullPath(name) + ",SY289")));
+            StartWith(string.Join(";", names.Select(name => "usb," + Path.GetFullPath(name) + ",SY289")));
+        }
+
+        /// <summary>Starts the window with the stand-in's setting as given.</summary>
+        protected void StartWith(string setting)
+        {
+            Environment.SetEnvironmentVariable("SYCOMLIB_DEVICES", setting);
             form = new Form1();
             form.Show();
         }
