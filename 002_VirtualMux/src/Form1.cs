@@ -151,11 +151,6 @@ namespace VirtualMux
         /// </summary>
         public AxVSPortAx[] VirtualPortControls { get; private set; }
 
-        public AbstractMode Mode
-        {
-            get { return _mode; }
-        }
-
         public Form1()
         {
             InitializeComponent();
@@ -293,45 +288,38 @@ namespace VirtualMux
             });
         }
 
-        public void UpdateConnectionStateOnUI(int channel, bool isConnected)
+        /// <summary>
+        /// Runs action on the channel's settings row, on the window's thread, when it has one.
+        /// </summary>
+        private void OnPanel(int channel, Action<ConnectionPanel> action)
         {
             RunOnUI(() =>
             {
                 ConnectionPanel panel;
                 if (_connectionPanels.TryGetValue(channel, out panel))
-                    panel.UpdateConnectionStateDelegate(isConnected);
-                UpdateChannels();
+                    action(panel);
             });
+        }
+
+        public void UpdateConnectionStateOnUI(int channel, bool isConnected)
+        {
+            OnPanel(channel, panel => panel.UpdateConnectionStateDelegate(isConnected));
+            UpdateChannels();
         }
 
         public void UpdateValueOnUI(int channel, string value)
         {
-            RunOnUI(() =>
-            {
-                ConnectionPanel panel;
-                if (_connectionPanels.TryGetValue(channel, out panel))
-                    panel.UpdateLblValueDelegate(value);
-            });
+            OnPanel(channel, panel => panel.UpdateLblValueDelegate(value));
         }
 
         public void UpdateDisplayNameOnUI(int channel, string name)
         {
-            RunOnUI(() =>
-            {
-                ConnectionPanel panel;
-                if (_connectionPanels.TryGetValue(channel, out panel))
-                    panel.UpdateLblInstrumentDisplayNameDelegate(name);
-            });
+            OnPanel(channel, panel => panel.UpdateLblInstrumentDisplayNameDelegate(name));
         }
 
         public void ErrorCreateVirtualCom(int channel)
         {
-            RunOnUI(() =>
-            {
-                ConnectionPanel panel;
-                if (_connectionPanels.TryGetValue(channel, out panel))
-                    panel.UpdateCmbOutPutComIsOpenDelegate(false);
-            });
+            OnPanel(channel, panel => panel.UpdateCmbOutPutComIsOpenDelegate(false));
         }
 
         public void UpdateInfoMessage(string message)

@@ -36,21 +36,21 @@ namespace VirtualMux.Tests
             Assert.Equal(1, Master.Capacity);
             Scan();
             Assert.True(UI.WaitFor(() => UI.Get<Label>(form, "label_busy").Text == "Scanning..."));
-            Instrument instrument = Connected(1, instrumentName(form));
+            Instrument instrument = Connected(1, FirstInstrumentName());
             Assert.True(instrument.IsBle);
             Assert.Equal(1, instrument.VirtualPort.VirtualPortNumber);
             Assert.True(UI.WaitFor(() => UI.Get<Label>(form, "label_busy").Text == "", 8000));
-            Assert.Single(form.Mode.Instruments);
+            Assert.Single(Mode.Instruments);
 
             Func<string> full = UI.OnNextModal(message => message.Close());
             Scan();
             Assert.Contains("Every dongle is full", full());
         }
 
-        private static string instrumentName(Form1 form)
+        private string FirstInstrumentName()
         {
             string name = null;
-            UI.WaitFor(() => form.Mode.Instruments.TryGetValue(1, out Instrument i) && (name = i.InstrumentDisplayName) != "Bridazo");
+            UI.WaitFor(() => Mode.Instruments.TryGetValue(1, out Instrument i) && (name = i.InstrumentDisplayName) != "Bridazo");
             return name;
         }
 
@@ -84,8 +84,8 @@ namespace VirtualMux.Tests
             Assert.True(UI.WaitFor(() => File.Exists("export.txt") && File.ReadAllText("export.txt") == "7.25\r1.75\r"));
 
             UI.Get<Button>(form, "btnSettings").PerformClick();
-            Assert.Equal("SVR1", gauge.Commands.Skip(0).Last() == "SVR1" ? "SVR1" : WaitCommand(gauge, "SVR1"));
-            Assert.True(UI.WaitFor(() => ((BLEDevice)form.Mode.Instruments[1].Device).HasSvrOn));
+            Assert.Equal("SVR1", WaitCommand(gauge, "SVR1"));
+            Assert.True(UI.WaitFor(() => ((BLEDevice)Mode.Instruments[1].Device).HasSvrOn));
             gauge.Press("3.5");
             Assert.True(UI.WaitFor(() => PanelText(1, "lblValue") == "3.5"));
             UI.WaitFor(() => false, 500);
@@ -109,7 +109,7 @@ namespace VirtualMux.Tests
             StartWith("usb," + Path.GetFullPath("inst1") + ";" + Dongle + Bt("00:00:00:00:00:0F", "Pedal", "footswitch", "unpaired"));
             Connected(1, "SY289");
             Scan();
-            Assert.True(UI.WaitFor(() => form.Mode.Instruments.Count == 2 && form.Mode.Instruments[2].InstrumentDisplayName == "FOOTSWITCH"));
+            Assert.True(UI.WaitFor(() => Mode.Instruments.Count == 2 && Mode.Instruments[2].InstrumentDisplayName == "FOOTSWITCH"));
             Assert.Equal("ID?", gauge.NextCommand());
             VMuxSettings.Instance.ExportType = ExportType.ACTIF;
             UI.Get<Button>(form, "virtualCOM01").PerformClick();
@@ -132,7 +132,7 @@ namespace VirtualMux.Tests
             Plug("GaugeA", "SY1");
             Assert.NotNull(Connected(1, "SY1"));
             Assert.True(UI.WaitFor(() => PanelText(1, "lblConnectionStatus") == "Connected", 8000));
-            Assert.Single(form.Mode.Instruments);
+            Assert.Single(Mode.Instruments);
         }
 
         [Fact]
@@ -145,7 +145,7 @@ namespace VirtualMux.Tests
 
             UI.Get<Button>(form, "btnSettings").PerformClick();
             UI.Call(Panel(1), "btnDeleteChannel_Click", null, EventArgs.Empty);
-            Assert.Empty(form.Mode.Instruments);
+            Assert.Empty(Mode.Instruments);
             Assert.True(UI.WaitFor(() => Master.BleDeviceList.Count == 0));
             Assert.Equal("", ComLib.SY_getPairedDeviceFromDongle(1));
         }
@@ -179,14 +179,14 @@ namespace VirtualMux.Tests
             StartWith(Dongle + ",1.30,1" + Bt("00:00:00:00:00:01", "GaugeA", "instrument", "paired") + Bt("00:00:00:00:00:02", "GaugeB", "instrument", "paired"));
             Assert.True(Master.HasWrongFirmware);
             Assert.True(UI.WaitFor(() => UI.Get<Label>(form, "label_dongle").Text.Contains("firmware")));
-            Assert.True(UI.WaitFor(() => form.Mode.Instruments.Count == 1));
+            Assert.True(UI.WaitFor(() => Mode.Instruments.Count == 1));
             BLEMaster master = Master;
             string waiting = master.ListScanByAddress.Single();
             int attempts = 0;
             master.IsPreparingConnectingChanged += (sender, e) => { if (master.IsPreparingConnecting) attempts++; };
             Assert.True(UI.WaitFor(() => attempts >= 2, 10000));
             Assert.Equal(waiting, master.ListScanByAddress.Single());
-            Assert.Single(form.Mode.Instruments);
+            Assert.Single(Mode.Instruments);
         }
 
         [Fact]

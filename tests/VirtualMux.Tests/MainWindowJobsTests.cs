@@ -63,8 +63,8 @@ namespace VirtualMux.Tests
 
             Choose(1, "cmbChannelSelection", 4);
             Assert.Equal(5, first.ChannelNumber);
-            Assert.Same(first, form.Mode.Instruments[5]);
-            Assert.False(form.Mode.Instruments.ContainsKey(1));
+            Assert.Same(first, Mode.Instruments[5]);
+            Assert.False(Mode.Instruments.ContainsKey(1));
 
             Choose(5, "cmbOutputCom", 6);
             Assert.Equal(7, first.VirtualPort.VirtualPortNumber);
@@ -79,7 +79,7 @@ namespace VirtualMux.Tests
             Start("inst1");
             Connected(1, "SY289");
             UI.Call(Panel(1), "btnDeleteChannel_Click", null, EventArgs.Empty);
-            Assert.Empty(form.Mode.Instruments);
+            Assert.Empty(Mode.Instruments);
             Assert.False(File.Exists("COM1"));
             Assert.Equal(SystemColors.Control, UI.Get<Button>(form, "virtualCOM01").BackColor);
         }
@@ -93,19 +93,19 @@ namespace VirtualMux.Tests
             Start("inst1", "inst2");
             Connected(1, "SY289");
             Connected(2, "SY2");
-            Assert.Equal(1, form.Mode.CurrentActiveChannel);
+            Assert.Equal(1, Mode.CurrentActiveChannel);
             Click("virtualCOM03");
-            Assert.Equal(3, form.Mode.CurrentActiveChannel);
+            Assert.Equal(3, Mode.CurrentActiveChannel);
 
             Assert.Equal("ID?", moving.NextCommand());
             UI.Get<CheckBox>(form, "chkActiveAutoSelect").Checked = true;
             Assert.True(VMuxSettings.Instance.HasChannelAutoSelection);
             Assert.Equal("?", moving.NextCommand());
             UI.WaitFor(() => false, 1000);
-            Assert.Equal(3, form.Mode.CurrentActiveChannel);
+            Assert.Equal(3, Mode.CurrentActiveChannel);
             lock (moving.Answers)
                 moving.Answers["?"] = "1.50";
-            Assert.True(UI.WaitFor(() => form.Mode.CurrentActiveChannel == 2));
+            Assert.True(UI.WaitFor(() => Mode.CurrentActiveChannel == 2));
         }
 
         [Fact]
@@ -200,7 +200,7 @@ namespace VirtualMux.Tests
             Start("inst1");
             Assert.True(VMuxSettings.Instance.MustExportDateTime);
             Assert.Equal(6, Connected(6, "SY289").ChannelNumber);
-            Assert.Equal(1, form.Mode.Instruments.Count);
+            Assert.Equal(1, Mode.Instruments.Count);
             Assert.True(File.Exists("COM1"));
         }
 
@@ -235,10 +235,10 @@ namespace VirtualMux.Tests
             VMuxSettings.Instance.ExportMode = ExportMode.FILE;
             UI.OnNextModal(question => question.Close());
             Click("btnResetConfig");
-            Assert.Single(form.Mode.Instruments);
+            Assert.Single(Mode.Instruments);
             UI.OnNextModal(question => ((Button)UI.AllControls(question).First(c => c is Button && c.Text.Contains("Yes"))).PerformClick());
             Click("btnResetConfig");
-            Assert.Empty(form.Mode.Instruments);
+            Assert.Empty(Mode.Instruments);
             Assert.Equal(ExportMode.OFF, VMuxSettings.Instance.ExportMode);
         }
 

@@ -23,6 +23,11 @@ namespace VirtualMux.Tests
             VMuxSettings.Instance.SavedInfo.Clear();
         }
 
+        protected AbstractMode Mode
+        {
+            get { return UI.Get<AbstractMode>(form, "_mode"); }
+        }
+
         /// <summary>Plays an instrument at name, answering ID? with id.</summary>
         protected PlayedInstrument Plug(string name, string id = "SY289")
         {
@@ -49,7 +54,7 @@ namespace VirtualMux.Tests
         protected Instrument Connected(int channel, string name)
         {
             Instrument instrument = null;
-            UI.WaitFor(() => form.Mode.Instruments.TryGetValue(channel, out instrument) && instrument.Device != null
+            UI.WaitFor(() => Mode.Instruments.TryGetValue(channel, out instrument) && instrument.Device != null
                 && instrument.Device.CurrentState == ConnectionState.DEVICE_CONNECTED && instrument.InstrumentDisplayName == name);
             return instrument;
         }
