@@ -191,8 +191,8 @@ namespace VirtualMux
             _sequenceViewModel.SetMode(_mode);
             _sequenceViewModel.NoTriggerEvent += SequenceViewModel_NoTriggerEvent;
 
-            // The configuration kept at the config path comes back at start.
             VMuxSettings.Instance.DataTrigger.EnableTrigger();
+            // The configuration kept at the config path comes back at start.
             if (File.Exists(VMuxSettings.ConfigPath))
                 LoadConfiguration(VMuxSettings.ConfigPath);
             UpdateChannels();

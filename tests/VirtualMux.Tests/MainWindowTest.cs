@@ -16,9 +16,11 @@ namespace VirtualMux.Tests
         protected Form1 form;
         protected readonly List<IDisposable> toDispose = new List<IDisposable>();
 
+        private readonly string workingDirectory;
+
         protected MainWindowTest()
         {
-            UI.NewWorkingDirectory();
+            workingDirectory = UI.NewWorkingDirectory();
             VMuxSettings.Instance.ResetParameters();
             VMuxSettings.Instance.SavedInfo.Clear();
         }
@@ -83,6 +85,13 @@ namespace VirtualMux.Tests
                 UI.Call(form, "Quit");
             foreach (IDisposable item in toDispose)
                 item.Dispose();
+            try
+            {
+                Directory.Delete(workingDirectory, true);
+            }
+            catch (IOException)
+            {
+            }
         }
     }
 

@@ -10,10 +10,11 @@ namespace VirtualMux.Tests
     public class TerminalTests : IDisposable
     {
         private readonly CommBridazo.Form1 form;
+        private readonly string workingDirectory;
 
         public TerminalTests()
         {
-            UI.NewWorkingDirectory();
+            workingDirectory = UI.NewWorkingDirectory();
             form = new CommBridazo.Form1();
             form.Show();
         }
@@ -21,6 +22,7 @@ namespace VirtualMux.Tests
         public void Dispose()
         {
             form.Dispose();
+            System.IO.Directory.Delete(workingDirectory, true);
         }
 
         private T Control<T>(string name) { return UI.Get<T>(form, name); }
