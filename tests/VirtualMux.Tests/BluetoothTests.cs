@@ -22,8 +22,10 @@ namespace VirtualMux.Tests
             get { BLEMaster master = null; UI.WaitFor(() => (master = ComLib.Instance.BleMasters.FirstOrDefault()) != null); return master; }
         }
 
+        /// <summary>Scans once the dongle is there.</summary>
         private void Scan()
         {
+            Assert.NotNull(Master);
             UI.Get<Button>(form, "btnScan").PerformClick();
         }
 
@@ -59,7 +61,7 @@ namespace VirtualMux.Tests
         {
             Start();
             Func<string> none = UI.OnNextModal(message => message.Close());
-            Scan();
+            UI.Get<Button>(form, "btnScan").PerformClick();
             Assert.Contains("No Bluetooth dongle found", none());
         }
 

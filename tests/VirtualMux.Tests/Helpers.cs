@@ -169,22 +169,34 @@ namespace VirtualMux.Tests
 
         /// <summary>
         /// Runs answer on the next modal window that opens (a dialog or a message box) from inside
-        /// its own message loop, and returns a function that gives the texts it held.
+        /// its own message loop, and returns a function that gives the texts it held. A window
+        /// that answer fails on is closed, so the test fails rather than waits; after 20 s the
+        /// watch ends.
         /// </summary>
         public static Func<string> OnNextModal(Action<Form> answer)
         {
             string texts = null;
             Form[] before = Application.OpenForms.Cast<Form>().ToArray();
+            Stopwatch watch = Stopwatch.StartNew();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 Form modal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !before.Contains(f) && f.Visible);
-                if (modal == null) return;
+                if (modal == null && watch.ElapsedMilliseconds < 20000) return;
                 timer.Stop();
+                if (modal == null) return;
                 // A message box draws its text itself: it is read from the box's own field.
                 FieldInfo message = modal.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                 texts = modal.Text + "|" + AllText(modal) + "|" + (message == null ? "" : message.GetValue(modal));
-                answer(modal);
+                try
+                {
+                    answer(modal);
+                }
+                catch (Exception ex)
+                {
+                    texts += "|answer failed: " + ex;
+                    modal.Close();
+                }
             };
             timer.Start();
             return () => texts;

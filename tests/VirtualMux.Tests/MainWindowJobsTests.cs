@@ -145,10 +145,14 @@ namespace VirtualMux.Tests
             VMuxSettings.Instance.HasPasswordProtection = true;
             VMuxSettings.Instance.DefinedPassword = "secret";
 
-            Func<string> wrong = UI.OnNextModal(dialog => { dialog.Controls.OfType<TextBox>().First().Text = "guess"; dialog.AcceptButton.PerformClick(); });
-            UI.OnNextModal(message => message.Close());
+            Func<string> wrong = UI.OnNextModal(dialog =>
+            {
+                dialog.Controls.OfType<TextBox>().First().Text = "guess";
+                UI.OnNextModal(message => message.Close());
+                dialog.AcceptButton.PerformClick();
+            });
             Click("btnOptions");
-            Assert.NotNull(wrong());
+            Assert.DoesNotContain("answer failed", wrong());
             Assert.Empty(Application.OpenForms.OfType<OptionsForm>());
 
             UI.OnNextModal(dialog =>
@@ -200,7 +204,7 @@ namespace VirtualMux.Tests
             Start("inst1");
             Assert.True(VMuxSettings.Instance.MustExportDateTime);
             Assert.Equal(6, Connected(6, "SY289").ChannelNumber);
-            Assert.Equal(1, Mode.Instruments.Count);
+            Assert.Single(Mode.Instruments);
             Assert.True(File.Exists("COM1"));
         }
 

@@ -18,8 +18,24 @@ namespace VirtualMux.Tests
 
         private readonly string workingDirectory;
 
+        private readonly Timer forgottenMessageBoxes = new Timer { Interval = 1000 };
+
         protected MainWindowTest()
         {
+            // A message box that no test answers would wait forever: after 10 s it is closed, and
+            // the test fails on what follows.
+            Dictionary<Form, DateTime> seen = new Dictionary<Form, DateTime>();
+            forgottenMessageBoxes.Tick += (sender, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    if (!seen.ContainsKey(box))
+                        seen[box] = DateTime.Now;
+                    else if (DateTime.Now - seen[box] > TimeSpan.FromSeconds(10))
+                        box.Close();
+                }
+            };
+            forgottenMessageBoxes.Start();
             workingDirectory = UI.NewWorkingDirectory();
             VMuxSettings.Instance.ResetParameters();
             VMuxSettings.Instance.SavedInfo.Clear();
@@ -81,6 +97,7 @@ namespace VirtualMux.Tests
 
         public virtual void Dispose()
         {
+            forgottenMessageBoxes.Dispose();
             if (form != null && !form.IsDisposed)
                 UI.Call(form, "Quit");
             foreach (IDisposable item in toDispose)

@@ -187,11 +187,12 @@ namespace VirtualMux.Tests
             Assert.Equal(new List<int> { 4 }, steps[1].ListChannels);
             Assert.Equal(250, steps[1].DelayAfterAction);
 
+            int rowsShown = 0;
             UI.OnNextModal(options =>
             {
                 UI.OnNextModal(config =>
                 {
-                    Assert.Equal(2, UI.AllControls(config).OfType<SequencePanel>().Count());
+                    rowsShown = UI.AllControls(config).OfType<SequencePanel>().Count();
                     SequencePanel row = UI.AllControls(config).OfType<SequencePanel>().First();
                     UI.Call(row, "btnDeleteAction_Click", null, EventArgs.Empty);
                     UI.Get<Button>(config, "btnCancel").PerformClick();
@@ -200,6 +201,7 @@ namespace VirtualMux.Tests
                 UI.Get<Button>(options, "btnCancel").PerformClick();
             });
             UI.Get<Button>(form, "btnOptions").PerformClick();
+            Assert.Equal(2, rowsShown);
             Assert.Equal(2, Sequence.Sequence.Count());
         }
     }
