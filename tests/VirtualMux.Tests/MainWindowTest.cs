@@ -85,9 +85,12 @@ namespace VirtualMux.Tests
             return port;
         }
 
+        /// <summary>The channel's settings row, once the window has made it.</summary>
         protected ConnectionPanel Panel(int channel)
         {
-            return UI.Get<Dictionary<int, ConnectionPanel>>(form, "_connectionPanels")[channel];
+            Dictionary<int, ConnectionPanel> panels = UI.Get<Dictionary<int, ConnectionPanel>>(form, "_connectionPanels");
+            UI.WaitFor(() => panels.ContainsKey(channel));
+            return panels[channel];
         }
 
         protected string PanelText(int channel, string label)
