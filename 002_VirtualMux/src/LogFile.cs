@@ -16,7 +16,7 @@ namespace VirtualMux
             get { return _instance; }
         }
 
-        public string FilePath
+        private string FilePath
         {
             get { return Path.Combine(Environment.CurrentDirectory, "VirtualMux.log"); }
         }

@@ -46,7 +46,7 @@ namespace AxVSPortLib
         }
 
         /// <summary>The port number, 0 when no port is made.</summary>
-        public int PortNumber { get; private set; }
+        private int PortNumber;
 
         public void BeginInit()
         {
