@@ -160,8 +160,7 @@ namespace VirtualMux.Tests
             StartWith(setting);
             Scan();
             Instrument instrument = Connected(1, "SY1");
-            UI.Get<ComboBox>(Panel(1), "cmbChannelSelection").SelectedIndex = 2;
-            UI.Call(Panel(1), "cmbChannelSelection_SelectionChangeCommitted", null, EventArgs.Empty);
+            Choose(1, "cmbChannelSelection", 2);
             UI.Get<Button>(form, "btnSaveConfig").PerformClick();
             string xml = File.ReadAllText("VirtualMux.xml");
             Assert.Contains("<Dongle_mac_address>00:00:00:00:00:D0</Dongle_mac_address>", xml);

@@ -17,14 +17,6 @@ namespace VirtualMux.Tests
             UI.Get<Button>(form, button).PerformClick();
         }
 
-        /// <summary>Commits a choice in a settings row's combo box, as the user does.</summary>
-        private void Choose(int channel, string combo, int index)
-        {
-            ConnectionPanel panel = Panel(channel);
-            UI.Get<ComboBox>(panel, combo).SelectedIndex = index;
-            UI.Call(panel, combo + "_SelectionChangeCommitted", null, EventArgs.Empty);
-        }
-
         [Fact]
         public void SettingsPanelOpensWithRowsAndPollsWhileOpen()
         {
@@ -191,8 +183,7 @@ namespace VirtualMux.Tests
             PlayedInstrument gauge = Plug("inst1");
             Start("inst1");
             Instrument instrument = Connected(1, "SY289");
-            UI.Get<ComboBox>(Panel(1), "cmbChannelSelection").SelectedIndex = 5;
-            UI.Call(Panel(1), "cmbChannelSelection_SelectionChangeCommitted", null, EventArgs.Empty);
+            Choose(1, "cmbChannelSelection", 5);
             VMuxSettings.Instance.MustExportDateTime = true;
             Click("btnSaveConfig");
             string xml = File.ReadAllText("VirtualMux.xml");

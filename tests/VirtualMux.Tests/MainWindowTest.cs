@@ -93,6 +93,14 @@ namespace VirtualMux.Tests
             return panels[channel];
         }
 
+        /// <summary>Commits a choice in a settings row's combo box, as the user does.</summary>
+        protected void Choose(int channel, string combo, int index)
+        {
+            ConnectionPanel panel = Panel(channel);
+            UI.Get<ComboBox>(panel, combo).SelectedIndex = index;
+            UI.Call(panel, combo + "_SelectionChangeCommitted", null, EventArgs.Empty);
+        }
+
         protected string PanelText(int channel, string label)
         {
             return UI.Get<Control>(Panel(channel), label).Text;
