@@ -265,6 +265,7 @@ namespace VirtualMux
         }
 
         private readonly Dictionary<Instrument, int> _ownPortNumbers = new Dictionary<Instrument, int>();
+        private readonly Dictionary<Instrument, SavedInfos> _loadedInfos = new Dictionary<Instrument, SavedInfos>();
 
         /// <summary>
         /// Detaches an instrument from its virtual port, and removes the port when no other
@@ -323,13 +324,19 @@ namespace VirtualMux
             foreach (Instrument instr in Instruments.Values)
             {
                 BLEDevice bleDevice = instr.Device as BLEDevice;
-                SavedInfos info = bleDevice == null ? new SavedInfos() : new SavedBleInfos
+                SavedInfos loaded;
+                // An instrument whose device has yet to appear keeps the entry it was loaded from.
+                SavedInfos info = instr.Device == null && _loadedInfos.TryGetValue(instr, out loaded) ? loaded
+                    : bleDevice == null ? new SavedInfos() : new SavedBleInfos
                 {
                     DongleMacAddress = bleDevice.getMacMaster(),
                     Bond = bleDevice.BtInstr.bond,
                     WriteHandle = (int)bleDevice.getWriteHandle()
                 };
-                info.VirtualPortNumber = instr.VirtualPort != null ? instr.VirtualPort.VirtualPortNumber : 0;
+                int own;
+                // While redirected, each instrument's own port is kept rather than the shared one.
+                info.VirtualPortNumber = _ownPortNumbers.TryGetValue(instr, out own) && own > 0 ? own
+                    : instr.VirtualPort != null ? instr.VirtualPort.VirtualPortNumber : 0;
                 info.InstrId = instr.Id;
                 info.MultiplicationFactor = (int)instr.MultiplicationFactor;
                 info.InstrName = instr.CustomName;
@@ -367,6 +374,9 @@ namespace VirtualMux
                     dictInstrument.Add(instr.ChannelNumber, instr);
                     freeChannels[instr.ChannelNumber - 1] = false;
                 }
+                _loadedInfos[instr] = info;
+                if (VMuxSettings.Instance.PortNumberRedirectAll > 0)
+                    _ownPortNumbers[instr] = info.VirtualPortNumber;
                 AssignVirtualPort(instr, info.VirtualPortNumber, false);
                 AssignInstrumentToUI(instr.ChannelNumber, instr);
             }

@@ -680,7 +680,10 @@ namespace VirtualMux
         /// </summary>
         private void button_export_Click(object sender, EventArgs e)
         {
-            if (VMuxSettings.Instance.HasPasswordProtection && AskPassword() != VMuxSettings.Instance.DefinedPassword)
+            string password = VMuxSettings.Instance.HasPasswordProtection ? AskPassword() : VMuxSettings.Instance.DefinedPassword;
+            if (password == null)
+                return;
+            if (password != VMuxSettings.Instance.DefinedPassword)
             {
                 MessageBox.Show("Wrong password.", _translation.readStringFromFile("strMainWarning"), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -800,8 +803,8 @@ namespace VirtualMux
         private void button_terminal_Click(object sender, EventArgs e)
         {
             Instrument active;
-            if (_mode.Instruments.TryGetValue(_mode.CurrentActiveChannel, out active) && active.VirtualPort != null)
-                Program.startup_serialPortname = "COM" + active.VirtualPort.VirtualPortNumber;
+            Program.startup_serialPortname = _mode.Instruments.TryGetValue(_mode.CurrentActiveChannel, out active) && active.VirtualPort != null
+                ? "COM" + active.VirtualPort.VirtualPortNumber : "";
             new CommBridazo.Form1().Show();
         }
 
@@ -811,8 +814,7 @@ namespace VirtualMux
         private void comboBox_outputPort_SelectionChangeCommitted(object sender, EventArgs e)
         {
             _mode.RedirectAll(comboBox_outputPort.SelectedIndex);
-            if (comboBox_outputPort.SelectedIndex > 0)
-                UpdateInfoMessage(_translation.readStringFromFile("strBluetoothMessageRedirectAll"));
+            UpdateInfoMessage(comboBox_outputPort.SelectedIndex > 0 ? _translation.readStringFromFile("strBluetoothMessageRedirectAll") : "");
         }
 
         private void chkActiveAutoSelect_CheckedChanged(object sender, EventArgs e)

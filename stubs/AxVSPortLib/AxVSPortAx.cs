@@ -76,7 +76,10 @@ namespace AxVSPortLib
                 // Like a real port, text that no program reads is dropped rather than blocking
                 // the writer once the pty's buffer is full.
                 fcntl(master, F_SETFL, O_NONBLOCK);
-                string slavePath = Marshal.PtrToStringAnsi(ptsname(master));
+                // ptsname_r, as ptsname's shared buffer would mix up ports made on two threads.
+                StringBuilder slaveName = new StringBuilder(128);
+                ptsname_r(master, slaveName, (IntPtr)slaveName.Capacity);
+                string slavePath = slaveName.ToString();
                 // The port keeps its own end open, so the pty lives on when a program closes it.
                 int slave = open(slavePath, O_RDWR | O_NOCTTY);
                 byte[] termios = new byte[256];
@@ -196,7 +199,7 @@ namespace AxVSPortLib
         [DllImport("libc", SetLastError = true)] private static extern int posix_openpt(int flags);
         [DllImport("libc")] private static extern int grantpt(int fd);
         [DllImport("libc")] private static extern int unlockpt(int fd);
-        [DllImport("libc")] private static extern IntPtr ptsname(int fd);
+        [DllImport("libc")] private static extern int ptsname_r(int fd, StringBuilder buf, IntPtr buflen);
         [DllImport("libc")] private static extern int open(string path, int flags);
         [DllImport("libc")] private static extern int close(int fd);
         [DllImport("libc")] private static extern int fcntl(int fd, int command, int argument);

@@ -168,8 +168,16 @@ namespace VirtualMux.Tests
             Assert.Contains("<Write_handle>" + ((BLEDevice)instrument.Device).getWriteHandle() + "</Write_handle>", xml);
             UI.Call(form, "Quit");
 
+            // Saved again while out of range, the entry keeps what lets the dongle reconnect it.
+            toDispose.OfType<PlayedInstrument>().Single().Dispose();
             StartWith(setting);
-            Assert.True(Connected(3, "SY1").IsBle);
+            Assert.True(UI.WaitFor(() => Mode.Instruments.ContainsKey(3)));
+            UI.Get<Button>(form, "btnSaveConfig").PerformClick();
+            UI.Call(form, "Quit");
+
+            Plug("GaugeA", "SY1");
+            StartWith(setting);
+            Assert.IsType<BLEDevice>(Connected(3, "SY1").Device);
         }
 
         [Fact]

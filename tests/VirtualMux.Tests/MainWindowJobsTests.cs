@@ -110,6 +110,7 @@ namespace VirtualMux.Tests
             Instrument first = Connected(1, "SY289");
             Instrument other = Connected(2, "SY2");
             ComboBox redirect = UI.Get<ComboBox>(form, "comboBox_outputPort");
+            Choose(1, "cmbOutputCom", 4);
 
             redirect.SelectedIndex = 9;
             UI.Call(form, "comboBox_outputPort_SelectionChangeCommitted", redirect, EventArgs.Empty);
@@ -120,11 +121,19 @@ namespace VirtualMux.Tests
             Assert.Equal("4.5\r", port.ReadUntil("\r"));
             port.Close();
 
+            // Saved and loaded while redirected, each keeps its own port to go back to.
+            Click("btnSaveConfig");
+            Assert.Contains("<Virtual_port_number>5</Virtual_port_number>", File.ReadAllText("VirtualMux.xml"));
+            UI.Call(form, "LoadConfiguration", Path.GetFullPath("VirtualMux.xml"));
+            first = Connected(1, "SY289");
+            other = Connected(2, "SY2");
+
             redirect.SelectedIndex = 0;
             UI.Call(form, "comboBox_outputPort_SelectionChangeCommitted", redirect, EventArgs.Empty);
-            Assert.Equal(1, first.VirtualPort.VirtualPortNumber);
+            Assert.Equal(5, first.VirtualPort.VirtualPortNumber);
             Assert.Equal(2, other.VirtualPort.VirtualPortNumber);
             Assert.False(File.Exists("COM9"));
+            Assert.Equal("", UI.Get<Label>(form, "lblInfos").Text);
         }
 
         [Fact]
@@ -146,6 +155,10 @@ namespace VirtualMux.Tests
             Click("btnOptions");
             Assert.DoesNotContain("answer failed", wrong());
             Assert.Empty(Application.OpenForms.OfType<OptionsForm>());
+
+            UI.OnNextModal(dialog => dialog.CancelButton.PerformClick());
+            Click("btnOptions");
+            Assert.Equal(0, closedMessageBoxes);
 
             UI.OnNextModal(dialog =>
             {
@@ -250,6 +263,12 @@ namespace VirtualMux.Tests
             CommBridazo.Form1 terminal = Application.OpenForms.OfType<CommBridazo.Form1>().Single();
             toDispose.Add(terminal);
             Assert.Equal("COM2", UI.Get<ListBox>(terminal, "listBox_comPort").SelectedItem);
+
+            Click("virtualCOM03");
+            Click("btnTerminal");
+            terminal = Application.OpenForms.OfType<CommBridazo.Form1>().Last();
+            toDispose.Add(terminal);
+            Assert.Equal("COM1", UI.Get<ListBox>(terminal, "listBox_comPort").SelectedItem);
         }
 
         [Fact]

@@ -19,6 +19,7 @@ namespace VirtualMux.Tests
         private readonly string workingDirectory;
 
         private readonly Timer forgottenMessageBoxes = new Timer { Interval = 1000 };
+        protected int closedMessageBoxes;
 
         protected MainWindowTest()
         {
@@ -32,7 +33,10 @@ namespace VirtualMux.Tests
                     if (!seen.ContainsKey(box))
                         seen[box] = DateTime.Now;
                     else if (DateTime.Now - seen[box] > TimeSpan.FromSeconds(10))
+                    {
                         box.Close();
+                        closedMessageBoxes++;
+                    }
                 }
             };
             forgottenMessageBoxes.Start();
