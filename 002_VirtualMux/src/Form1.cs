@@ -533,12 +533,15 @@ namespace VirtualMux
 
         private void ConnectionPanel_BtnDeleteChannelClick(object sender, CustomEventArgs<int> args)
         {
-            _mode.DeleteInstrument(args.Value);
-            RemovePanel(args.Value);
+            DeleteChannel(args.Value);
         }
 
-        private void RemovePanel(int channel)
+        /// <summary>
+        /// Deletes the channel's instrument (see AbstractMode.DeleteInstrument) and its settings row.
+        /// </summary>
+        private void DeleteChannel(int channel, bool letDeviceGo = true)
         {
+            _mode.DeleteInstrument(channel, letDeviceGo);
             ConnectionPanel panel;
             if (!_connectionPanels.TryGetValue(channel, out panel))
                 return;
@@ -599,10 +602,7 @@ namespace VirtualMux
                 return;
             }
             foreach (int channel in _mode.Instruments.Keys)
-            {
-                _mode.DeleteInstrument(channel, false);
-                RemovePanel(channel);
-            }
+                DeleteChannel(channel, false);
             chkActiveAutoSelect.Checked = VMuxSettings.Instance.HasChannelAutoSelection;
             comboBox_outputPort.SelectedIndex = VMuxSettings.Instance.PortNumberRedirectAll;
             _mode.LoadInstruments(VMuxSettings.Instance.SavedInfo);
@@ -642,10 +642,7 @@ namespace VirtualMux
                     MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
             foreach (int channel in _mode.Instruments.Keys)
-            {
-                _mode.DeleteInstrument(channel);
-                RemovePanel(channel);
-            }
+                DeleteChannel(channel);
             ITriggerSource dataTrigger = VMuxSettings.Instance.DataTrigger;
             VMuxSettings.Instance.ResetParameters();
             VMuxSettings.Instance.SavedInfo.Clear();

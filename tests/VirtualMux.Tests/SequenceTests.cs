@@ -27,6 +27,15 @@ namespace VirtualMux.Tests
             UI.FocusWindow("Vmux");
         }
 
+        /// <summary>Two instruments, and F9 showing the sequence of these steps.</summary>
+        private void StartSequence(params SequenceObject[] steps)
+        {
+            StartTwo();
+            VMuxSettings.Instance.F9Perform = F9Perform.F9_SEQUENCE;
+            foreach (SequenceObject step in steps)
+                Sequence.AddSequenceObject(step);
+        }
+
         private static SequenceObject Step(int number, int trigger, string command, params int[] channels)
         {
             return new SequenceObject
@@ -74,10 +83,7 @@ namespace VirtualMux.Tests
         [Fact]
         public void SequenceStepsWaitForTheirTriggerAndWrapAtTheLast()
         {
-            StartTwo();
-            VMuxSettings.Instance.F9Perform = F9Perform.F9_SEQUENCE;
-            Sequence.AddSequenceObject(Step(1, 2, "?", 1));
-            Sequence.AddSequenceObject(Step(2, 3, "SN?", 2));
+            StartSequence(Step(1, 2, "?", 1), Step(2, 3, "SN?", 2));
             UI.PressKey("F9");
             SequencesDisplay display = Application.OpenForms.OfType<SequencesDisplay>().Single();
             Assert.Contains("Waiting for Trigger F2 on action N°1", UI.Get<Label>(display, "lblInfos").Text);
@@ -100,11 +106,7 @@ namespace VirtualMux.Tests
         [Fact]
         public void NextAndPreviousMoveBetweenStepsAndPreviousFromFirstGoesToLast()
         {
-            StartTwo();
-            VMuxSettings.Instance.F9Perform = F9Perform.F9_SEQUENCE;
-            Sequence.AddSequenceObject(Step(1, 2, "?", 1));
-            Sequence.AddSequenceObject(Step(2, 3, "?", 2));
-            Sequence.AddSequenceObject(Step(3, 4, "?", 1, 2));
+            StartSequence(Step(1, 2, "?", 1), Step(2, 3, "?", 2), Step(3, 4, "?", 1, 2));
             UI.PressKey("F9");
             SequencesDisplay display = Application.OpenForms.OfType<SequencesDisplay>().Single();
             Label info = UI.Get<Label>(display, "lblInfos");
@@ -122,11 +124,7 @@ namespace VirtualMux.Tests
         [Fact]
         public void StepWithNoTriggerRunsAtOnce()
         {
-            StartTwo();
-            VMuxSettings.Instance.F9Perform = F9Perform.F9_SEQUENCE;
-            Sequence.AddSequenceObject(Step(1, 2, "?", 1));
-            Sequence.AddSequenceObject(Step(2, 0, "SN?", 2));
-            Sequence.AddSequenceObject(Step(3, 3, "?", 2));
+            StartSequence(Step(1, 2, "?", 1), Step(2, 0, "SN?", 2), Step(3, 3, "?", 2));
             UI.PressKey("F9");
             UI.PressKey("F2");
             Assert.Equal("?", first.NextCommand());
@@ -138,10 +136,7 @@ namespace VirtualMux.Tests
         [Fact]
         public void TimerRunsTheStepsNbTimesStartedByItsTrigger()
         {
-            StartTwo();
-            VMuxSettings.Instance.F9Perform = F9Perform.F9_SEQUENCE;
-            Sequence.AddSequenceObject(Step(1, 0, "?", 1));
-            Sequence.AddSequenceObject(Step(2, 0, "SN?", 2));
+            StartSequence(Step(1, 0, "?", 1), Step(2, 0, "SN?", 2));
             Sequence.Timer.IsActive = true;
             Sequence.Timer.Delay = 50;
             Sequence.Timer.NbTimes = 3;
