@@ -249,9 +249,9 @@ namespace CommBridazo
         }
 
         /// <summary>
-        /// Runs on a serial-port worker thread, not the UI thread. Each byte is marshalled with a
-        /// synchronous Invoke, and the mutex makes overlapping events append their bytes in arrival
-        /// order.
+        /// Runs on a serial-port worker thread, not the UI thread. Each byte is posted to the UI
+        /// thread with BeginInvoke, so a Close on the UI thread never waits on a worker that waits
+        /// for it, and the mutex makes overlapping events post their bytes in arrival order.
         /// </summary>
         private void serialPort_communication_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
@@ -262,6 +262,9 @@ namespace CommBridazo
             mutex.WaitOne();
 
             bytesToRead = port.BytesToRead;
+            // A burst larger than the buffer gets a buffer that holds it whole.
+            if (bytesToRead > input_buffer.Length)
+                input_buffer = new byte[bytesToRead];
             bytesRead = port.Read(input_buffer, 0, bytesToRead);
 
             for (int i = 0; i < bytesRead; i++)
@@ -271,7 +274,7 @@ namespace CommBridazo
                     updateTextBox callback = new updateTextBox(updateInputDataTextBox);
                     // Convert.ToChar maps each byte to the char with the same code, 0 to 255, with
                     // no text decoding.
-                    this.Invoke(callback, new object[] { Convert.ToChar(input_buffer[i]) });
+                    this.BeginInvoke(callback, new object[] { Convert.ToChar(input_buffer[i]) });
                 }
                 else
                 {
@@ -309,6 +312,8 @@ namespace CommBridazo
             // Typed "[CR]" markers become byte 13 here. Example: "ID?[CR]" is sent as the four
             // bytes 73 68 63 13.
             text = text.Replace("[CR]", carriageReturn);
+            if (text.Length > output_buffer.Length)
+                output_buffer = new byte[text.Length];
 
             foreach (char character in text)
             {

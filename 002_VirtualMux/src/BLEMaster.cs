@@ -85,7 +85,16 @@ namespace VirtualMux
         }
 
         public bool IsScanningByAddress { get; set; }
-        public bool IsPreparingScanning { get; set; }
+        private bool _isPreparingScanning;
+        public bool IsPreparingScanning
+        {
+            get { return _isPreparingScanning; }
+            set
+            {
+                _isPreparingScanning = value;
+                if (CanScanChanged != null) CanScanChanged(this, EventArgs.Empty);
+            }
+        }
 
         public readonly object InstrConnect = new object();
         public readonly object ScanInProgress = new object();
@@ -115,6 +124,7 @@ namespace VirtualMux
             {
                 _isPreparingConnecting = value;
                 if (IsPreparingConnectingChanged != null) IsPreparingConnectingChanged(this, EventArgs.Empty);
+                if (CanScanChanged != null) CanScanChanged(this, EventArgs.Empty);
                 
             }
         }

@@ -62,12 +62,14 @@ namespace VirtualMux
                 {
                     if (value)
                     {
-                        // The poll is queued only on the false-to-true change, so repeated sets
-                        // cannot stack copies of it in the queue.
+                        // The poll is queued only on the false-to-true change, and only when no
+                        // copy of it is still queued, so sets cannot stack copies of it.
                         if (!_needRefresh)
                         {
                             _needRefresh = true;
-                            AddToQueue(_refreshCommand);
+                            lock (_queueLock)
+                                if (!commandQueue.Contains(_refreshCommand))
+                                    AddToQueue(_refreshCommand);
 
                         }
                     }
@@ -385,7 +387,7 @@ namespace VirtualMux
                     _lastCommand = cmd;
                 }
                 //Send command to master
-                Master.SendCommand(this, _lastCommand);
+                Master.SendCommand(this, cmd);
 
 
 
@@ -397,8 +399,10 @@ namespace VirtualMux
                     if (commandQueue.Count > 0)
                         cmd = commandQueue.Dequeue();
 
-                    // Automatically re-queue refresh commands for continuous refresh loop
-                    if (NeedRefresh && cmd.IsRefreshCommand)
+                    // Automatically re-queue refresh commands for continuous refresh loop. The
+                    // flag is read without its lock: the NeedRefresh setter takes that lock and
+                    // then this one, so taking them in the other order here could deadlock.
+                    if (_needRefresh && cmd.IsRefreshCommand)
                     {
                         commandQueue.Enqueue(cmd);
                     }

@@ -359,8 +359,8 @@ namespace VirtualMux
         }
 
         /// <summary>
-        /// Writes the defaults straight to the shared settings. The pending fields and the radio
-        /// buttons keep their current values.
+        /// Writes the defaults straight to the shared settings and to the pending fields, so a later
+        /// OK does not write the old choices back. The radio buttons keep their current check.
         /// </summary>
         public void resetAllParameters()
         {
@@ -374,6 +374,16 @@ namespace VirtualMux
             VMuxSettings.Instance.DataTrigger = DataTrigger.F9;
             VMuxSettings.Instance.ExportFilename = "NO_TITLE";
             VMuxSettings.Instance.ExportFilePath = "";
+            typeExport = ExportType.SEQUENCE;
+            decimalSeparator = TypeDecimalSeparator.DEFINED_BY_OS;
+            askingType = AskingType.ACTIF_ASKING;
+            modeExport = ExportMode.OFF;
+            betweenSeparator = Separator.TAB;
+            endSeparator = Separator.CR;
+            f9Perform = F9Perform.F9_DATAREQ;
+            dataTrigger = DataTrigger.F9;
+            temp_filename = "NO_TITLE";
+            temp_filenamePath = "";
             updateBox("");
             shortcutActionMenu.resetAllSequences();
         }

@@ -367,13 +367,13 @@ namespace VirtualMux
 
             // The lock and dictionary are static, so all instruments share one cache keyed by
             // virtual port number; the lock covers only the cache, and the lines are parsed after
-            // it is released.
+            // it is released. New text drops only this port's cached message.
             _receiveFromVpMutex.WaitOne();
 
             string dataReceiveFromVp = VirtualPort.VirtualPort.ReadStr();
             //USED to keep in memory the received string
             if (!String.IsNullOrEmpty(dataReceiveFromVp))
-                _dictDataReceiveFromVp.Clear();
+                _dictDataReceiveFromVp.Remove(VirtualPort.VirtualPortNumber);
 
             if (VMuxSettings.Instance.AskingType == AskingType.ACTIVE_COM)
 

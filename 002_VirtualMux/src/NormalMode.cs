@@ -123,14 +123,17 @@ namespace VirtualMux
                     }
                 }
 
-                // At most 32 instruments may be present before a pedal is refused.
+                // At most 32 instruments may be present before a pedal is refused. A refused
+                // device gives back the channel marked taken above.
                 if (device is BLEDevicePedal && dictInstrument.Count >= 32)
                 {
+                    freeChannels[Instrument.ChannelNumber - 1] = true;
                     return;
                 }
 
                 if (HasReachLimitConnection(device))
                 {
+                    freeChannels[Instrument.ChannelNumber - 1] = true;
                     UpdateInfoMessage("Instrument limit reached");
                     return;
                 }

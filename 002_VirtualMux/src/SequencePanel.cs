@@ -109,11 +109,15 @@ namespace VirtualMux
                     // Channels are numbered from 1 and the combo holds "All" and "Custom" first,
                     // so channel 1 maps to index 2 ("CHA1") and channel 32 to index 33.
                     cmbChannelSelection.SelectedIndex = value[0] + 1; //+1 due to “All” and “Custom” being added
+                    lblDummyLabel.Visible = true;
+                    btnChannelSelection.Visible = false;
                 }
                 else if (_listChannels.Count == 32)
                 {
                     // Any list of exactly 32 entries is shown as "All", whatever its contents.
                     cmbChannelSelection.SelectedIndex = 0;
+                    lblDummyLabel.Visible = true;
+                    btnChannelSelection.Visible = false;
                 }
                 else if (_listChannels.Count > 0)
                 {
@@ -506,6 +510,7 @@ namespace VirtualMux
                 // entries moves the selection to that channel or to "All".
                 ListChannels = cS.UserChannelChoose;
             }
+            cS.Dispose();
         }
 
         /// <summary>
@@ -518,7 +523,7 @@ namespace VirtualMux
             // the handler added earlier.
             btnAddAction.Click -= new EventHandler(btnAddAction_Click);
             btnDeleteAction.Click -= new EventHandler(btnDeleteAction_Click);
-            cmbActionSelection.SelectionChangeCommitted -= new EventHandler(cmbActionSelection_SelectionChangeCommitted);
+            cmbActionSelection.SelectedValueChanged -= new EventHandler(cmbActionSelection_SelectionChangeCommitted);
             cmbTriggerSelection.SelectionChangeCommitted -= new EventHandler(cmbTriggerSelection_SelectionChangeCommitted);
             cmbChannelSelection.SelectionChangeCommitted -= new EventHandler(cmbChannelSelection_SelectionChangeCommitted);
             nudDelayAfterActions.ValueChanged -= new EventHandler(nudDelayAfterActions_ValueChanged);
@@ -532,6 +537,7 @@ namespace VirtualMux
             Controls.Remove(lblChannel);
             Controls.Remove(cmbChannelSelection);
             Controls.Remove(btnChannelSelection);
+            Controls.Remove(lblDummyLabel);
             Controls.Remove(lblDelayAfter);
             Controls.Remove(nudDelayAfterActions);
             Controls.Remove(btnDeleteAction);
@@ -547,6 +553,7 @@ namespace VirtualMux
             lblAction.Dispose();
             lblChannel.Dispose();
             lblDelayAfter.Dispose();
+            lblDummyLabel.Dispose();
             nudDelayAfterActions.Dispose();
         }
         #endregion

@@ -77,9 +77,12 @@ namespace VirtualMux
 
         public override void ManageMessage(string message, string id)
         {
-            if (_ftdiDeviceList.ContainsKey(id))
+            USBDevice device;
+            lock (_ftdiDeviceListLock)
+                _ftdiDeviceList.TryGetValue(id, out device);
+            if (device != null)
             {
-                _ftdiDeviceList[id].ReceiveAnswer(message);
+                device.ReceiveAnswer(message);
             }
         }
     }

@@ -74,18 +74,37 @@ namespace VirtualMux.Tests
             {
                 Connect(pty);
                 SerialPort port = Control<SerialPort>("serialPort_communication");
+                TextBox input = Control<TextBox>("textBox_inputData");
                 pty.Device.Write("12.5\r");
-                Assert.True(UI.WaitFor(() => port.BytesToRead == 5));
-
-                // The port's own worker thread would raise this: Mono's SerialPort never does.
-                Thread worker = new Thread(() => UI.Call(form, "serialPort_communication_DataReceived", port, null));
-                worker.Start();
-                Assert.True(UI.WaitFor(() => !worker.IsAlive));
-                Assert.Equal("12.5[CR]", Control<TextBox>("textBox_inputData").Text);
+                Receive(port, 5);
+                Assert.True(UI.WaitFor(() => input.Text == "12.5[CR]"), input.Text);
 
                 Control<Button>("button_clearInputData").PerformClick();
-                Assert.Equal("", Control<TextBox>("textBox_inputData").Text);
+                Assert.Equal("", input.Text);
+
+                // A burst larger than the 1024-byte buffer is shown whole.
+                pty.Device.Write(new string('7', 1100));
+                Receive(port, 1100);
+                Assert.True(UI.WaitFor(() => input.Text == new string('7', 1100)), input.Text.Length.ToString());
             }
+        }
+
+        /// <summary>
+        /// Runs the receive handler on a worker thread, as the port's own thread would (Mono's
+        /// SerialPort never does), once the bytes are waiting; fails on what it throws.
+        /// </summary>
+        private void Receive(SerialPort port, int bytes)
+        {
+            Assert.True(UI.WaitFor(() => port.BytesToRead == bytes));
+            Exception thrown = null;
+            Thread worker = new Thread(() =>
+            {
+                try { UI.Call(form, "serialPort_communication_DataReceived", port, null); }
+                catch (Exception ex) { thrown = ex; }
+            });
+            worker.Start();
+            Assert.True(UI.WaitFor(() => !worker.IsAlive));
+            Assert.Null(thrown);
         }
 
         [Fact]

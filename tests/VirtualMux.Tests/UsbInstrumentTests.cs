@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.IO.Ports;
+using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -71,6 +73,58 @@ namespace VirtualMux.Tests
             Assert.Equal("?", gauge.NextCommand());
             Assert.Equal("ERR2\r", port.ReadUntil("\r"));
             Assert.False(File.Exists("export.txt"));
+        }
+
+        [Fact]
+        public void ActiveComEmptyReadReplaysThatPortsLastRequest()
+        {
+            VMuxSettings.Instance.AskingType = AskingType.ACTIVE_COM;
+            PlayedInstrument first = Plug("inst1");
+            PlayedInstrument second = Plug("inst2");
+            Start("inst1", "inst2");
+            Instrument one = Connected(1, "SY289");
+            Connected(2, "SY289");
+            Assert.Equal("ID?", first.NextCommand());
+            Assert.Equal("ID?", second.NextCommand());
+            OpenVirtualPort(1).Write("cha1 ?\r");
+            Assert.Equal("?", first.NextCommand());
+            OpenVirtualPort(2).Write("cha2 ?\r");
+            Assert.Equal("?", second.NextCommand());
+
+            // Port 1 raises its event with no new text: its own last request goes out again.
+            one.ReceiveFromVirtualPort(null, null);
+            Assert.Equal("?", first.NextCommand());
+        }
+
+        [Fact]
+        public void PollStaysSingleThroughRefreshOffAndOnAndTogglingNeverStallsTheSender()
+        {
+            PlayedInstrument gauge = Plug("inst1");
+            gauge.Answers["?"] = "+1.00";
+            Start("inst1");
+            CommDevice device = Connected(1, "SY289").Device;
+            Func<int> polls = () => { lock (UI.Get<object>(device, "_queueLock")) return device.commandQueue.Count(c => c.IsRefreshCommand); };
+            device.NeedRefresh = true;
+            Assert.True(UI.WaitFor(() => gauge.Commands.Contains("?")));
+            device.NeedRefresh = false;
+            device.NeedRefresh = true;
+            UI.WaitFor(() => false, 1000);
+            Assert.Equal(1, polls());
+
+            // Settings opened and closed while the sender re-queues the poll.
+            Thread toggler = new Thread(() =>
+            {
+                for (System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew(); watch.ElapsedMilliseconds < 2000;)
+                {
+                    device.NeedRefresh = false;
+                    device.NeedRefresh = true;
+                }
+            }) { IsBackground = true };
+            toggler.Start();
+            Assert.True(UI.WaitFor(() => !toggler.IsAlive, 10000));
+            Assert.Equal(1, polls());
+            while (gauge.Commands.TryTake(out _)) { }
+            Assert.Equal("?", gauge.NextCommand());
         }
 
         [Fact]

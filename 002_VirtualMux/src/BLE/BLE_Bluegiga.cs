@@ -793,9 +793,8 @@ namespace VirtualMux.BLE
 
         /// <summary>
         /// Row 56 is ble_cmd_gap_connect_direct_idx. Six address bytes, one type byte and four
-        /// ushorts make 15 payload bytes, matching table length 15, for 19 bytes in all. The header
-        /// length matches only for a 6-byte address. The address is sent reversed and each ushort
-        /// low byte first.
+        /// ushorts make 15 payload bytes, matching table length 15, for 19 bytes in all. The
+        /// address is sent reversed and each ushort low byte first.
         /// </summary>
         public static byte[] ble_cmd_gap_connect_direct(byte[] p_byteAddr, byte p_byteAddrType, ushort p_uiConnIntervalMin, ushort p_uiConnIntervalMax, ushort p_uiTimeout, ushort p_uiLatency)
         {
@@ -834,8 +833,8 @@ namespace VirtualMux.BLE
         }
 
         /// <summary>
-        /// Row 34. p_attValue is sent reversed. The header length stays at the table's 8 whatever
-        /// the length of p_attValue.
+        /// Row 34. p_attValue is sent reversed. The header length is the table's 8 plus the length
+        /// of p_attValue.
         /// </summary>
         public static byte[] ble_cmd_attclient_find_by_type_value(byte p_byteConnection, ushort p_firstRequest, ushort p_lastRequest, ushort p_uuid, byte p_attValueLength, byte[] p_attValue)
         {
@@ -853,8 +852,8 @@ namespace VirtualMux.BLE
         }
 
         /// <summary>
-        /// Row 35. The header length stays at the table's 8, which equals the payload only when
-        /// p_uuid has 2 bytes. The uuid is sent reversed, so {0x01, 0x02} goes out as 02 01.
+        /// Row 35. The header length is the payload length, the table's 8 when p_uuid has 2 bytes.
+        /// The uuid is sent reversed, so {0x01, 0x02} goes out as 02 01.
         /// </summary>
         public static byte[] ble_cmd_attclient_read_by_group_type(byte p_byteConnection, ushort p_firstRequest, ushort p_lastRequest, byte p_uuidLength, byte[] p_uuid)
         {
@@ -947,11 +946,11 @@ namespace VirtualMux.BLE
        
 
         /// <summary>
-        /// Row 0 with no arguments, so only the four header bytes from that row are sent.
+        /// Row 0 with its one boot-mode byte, 0 for a normal boot, giving 00 01 00 00 00.
         /// </summary>
         public static byte[] ble_cmd_system_reset()
         {
-            byte[] message = ble_send_message(0);
+            byte[] message = ble_send_message(0, (byte)0);
             return message;
         }
 
@@ -1012,7 +1011,6 @@ namespace VirtualMux.BLE
                 byte[] src = new byte[capacity];
                 // k is the write position in src and ends up as the payload length.
                 int k = 0;
-                int strLength = 0;
 
                 // Types are matched exactly with GetType, so each argument's static type sets its
                 // width on the wire: a byte takes 1 byte, a ushort 2, an int or uint 4. An
@@ -1072,10 +1070,6 @@ namespace VirtualMux.BLE
                             src[k + j] = (byte)str[j];
                         }
                         k += str.Length;
-                        // Only the last string's length is kept, so with several string arguments
-                        // only the final one is added to the header length. The byte cast keeps
-                        // the low 8 bits of the length, so a 300-character string adds 44.
-                        strLength = (byte)str.Length;
                     }
                     else if (type == typeof(byte[]))
                     {
@@ -1083,8 +1077,7 @@ namespace VirtualMux.BLE
                         for (int s = 0; s < array.Length; s++)
                         {
                             // Arrays are copied back to front, so the caller's last byte is sent
-                            // first: {0x01, 0x02, 0x03} goes out as 03 02 01. Array bytes count
-                            // toward the payload but are not added to the header length byte.
+                            // first: {0x01, 0x02, 0x03} goes out as 03 02 01.
                             src[k + s] = array[(array.Length - 1) - s];
                         }
                         k += array.Length;
@@ -1096,11 +1089,12 @@ namespace VirtualMux.BLE
                 message = new byte[GeneralConst.BLE_HEADER_SIZE + k];
                 msg_from_api = apis[p_iMsgID];
                 message[0] = msg_from_api.hdr.type_hilen;
-                // The table length covers the fixed parameters, and string bytes are added here.
-                // For example, attribute_write with data "AB" has table length 4, so the header
-                // says 6 and the message is 10 bytes. If the sum passes 255, Convert.ToByte throws
-                // OverflowException and the catch returns the buffer with only byte 0 written.
-                message[1] = Convert.ToByte(msg_from_api.hdr.lolen + strLength);
+                // The header length is the payload length: the table's fixed parameters plus the
+                // bytes of each string or array. For example, attribute_write with data "AB" has
+                // table length 4, so the header says 6 and the message is 10 bytes. Past 255,
+                // Convert.ToByte throws OverflowException and the catch returns the buffer with
+                // only byte 0 written.
+                message[1] = Convert.ToByte(k);
                 message[2] = msg_from_api.hdr.cls;
                 message[3] = msg_from_api.hdr.command;
                 // Only the first k bytes of src are copied. The rest of the reserved capacity is

@@ -311,7 +311,10 @@ namespace VirtualMux.Collections
         {
             get
             {
-                return _list[index];
+                lock(_list)
+                {
+                    return _list[index];
+                }
             }
         }
 
