@@ -317,8 +317,13 @@ namespace CommBridazo
 
             foreach (char character in text)
             {
-                // Each character becomes one byte. Convert.ToByte throws for a character above
-                // 255.
+                // Each character becomes one byte. A character above 255 has none, and the text is
+                // not sent.
+                if (character > 255)
+                {
+                    MessageBox.Show("\"" + character + "\" cannot be sent as one byte.", "Error!", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    return;
+                }
                 output_buffer[length] = Convert.ToByte(character);
                 length++;
             }
