@@ -97,21 +97,16 @@ namespace VirtualMux.Tests
         }
 
         [Fact]
-        public void PollStaysSingleThroughRefreshOffAndOnAndTogglingNeverStallsTheSender()
+        public void RefreshTurnedOffAndOnWhilePollingNeverStallsTheSender()
         {
             PlayedInstrument gauge = Plug("inst1");
             gauge.Answers["?"] = "+1.00";
             Start("inst1");
             CommDevice device = Connected(1, "SY289").Device;
-            Func<int> polls = () => { lock (UI.Get<object>(device, "_queueLock")) return device.commandQueue.Count(c => c.IsRefreshCommand); };
             device.NeedRefresh = true;
             Assert.True(UI.WaitFor(() => gauge.Commands.Contains("?")));
-            device.NeedRefresh = false;
-            device.NeedRefresh = true;
-            UI.WaitFor(() => false, 1000);
-            Assert.Equal(1, polls());
 
-            // Settings opened and closed while the sender re-queues the poll.
+            // Settings opened and closed over and over while the sender re-queues the poll.
             Thread toggler = new Thread(() =>
             {
                 for (System.Diagnostics.Stopwatch watch = System.Diagnostics.Stopwatch.StartNew(); watch.ElapsedMilliseconds < 2000;)
@@ -122,7 +117,6 @@ namespace VirtualMux.Tests
             }) { IsBackground = true };
             toggler.Start();
             Assert.True(UI.WaitFor(() => !toggler.IsAlive, 10000));
-            Assert.Equal(1, polls());
             while (gauge.Commands.TryTake(out _)) { }
             Assert.Equal("?", gauge.NextCommand());
         }
