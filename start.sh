@@ -4,10 +4,10 @@
 set -euo pipefail
 here="$(cd "$(dirname "$0")" && pwd)"
 bash "$here/stubs/build.sh"
-dotnet build "$here/002_VirtualMux/VirtualMux.csproj" >/dev/null
+dotnet build "$here/VirtualMux/VirtualMux.csproj" >/dev/null
 export LD_PRELOAD="$here/stubs/ModemLines/libModemLines.so"
 if [ -n "${DISPLAY:-}" ]; then
-  mono "$here/002_VirtualMux/bin/Debug/net48/VirtualMux.exe"
+  mono "$here/VirtualMux/bin/Debug/net48/VirtualMux.exe"
 else
-  xvfb-run -a mono "$here/002_VirtualMux/bin/Debug/net48/VirtualMux.exe"
+  xvfb-run -a mono "$here/VirtualMux/bin/Debug/net48/VirtualMux.exe"
 fi
