@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Threading;
-using System.Windows.Forms;
 using AxVSPortLib;
 
 namespace VirtualMux

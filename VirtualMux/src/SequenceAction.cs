@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Xml.Serialization;
 
 namespace VirtualMux
 {

@@ -1,14 +1,4 @@
-using System.IO.Ports;
-using System.Windows.Forms;
-using Microsoft.Win32;
 using System.Collections.Generic;
-using System.Dynamic;
-using System.Security.AccessControl;
-
-using AxVSPortLib;
-using System.Timers;
-using System.Threading;
-using System.Collections;
 
 namespace VirtualMux
 {
