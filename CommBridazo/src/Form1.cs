@@ -256,16 +256,14 @@ namespace CommBridazo
         private void serialPort_communication_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             SerialPort port = (SerialPort)sender;
-            int bytesToRead = 0;
-            int bytesRead = 0;
 
             mutex.WaitOne();
 
-            bytesToRead = port.BytesToRead;
+            int bytesToRead = port.BytesToRead;
             // A burst larger than the buffer gets a buffer that holds it whole.
             if (bytesToRead > input_buffer.Length)
                 input_buffer = new byte[bytesToRead];
-            bytesRead = port.Read(input_buffer, 0, bytesToRead);
+            int bytesRead = port.Read(input_buffer, 0, bytesToRead);
 
             for (int i = 0; i < bytesRead; i++)
             {
@@ -356,9 +354,8 @@ namespace CommBridazo
 
         private void button_ascii_Click(object sender, EventArgs e)
         {
-            DialogResult result = DialogResult.None;
             ASCIIchart chart = new ASCIIchart();
-            result = chart.ShowDialog();
+            DialogResult result = chart.ShowDialog();
 
             if (result == DialogResult.Yes)
             {

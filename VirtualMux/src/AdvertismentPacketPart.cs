@@ -65,8 +65,8 @@ namespace VirtualMux
                     if (i + 1 >= packetLength)
                         return _packetParts;
                     // The identifier is little-endian: bytes 0x00 0x50 give 0x5000.
-                    UuidService = ((packet[i + 1] << 8) & 0xFF00);
-                    UuidService = ((packet[i] & 0xff) | UuidService);    
+                    UuidService = (packet[i + 1] << 8) & 0xFF00;
+                    UuidService = (packet[i] & 0xff) | UuidService;    
                     i += 2;
                     offset += 2;
                 }

@@ -157,7 +157,7 @@ namespace VirtualMux
         /// </summary>
         public bool IsPaired()
         {
-            return (BtInstr.bond == 255 ? false : true);
+            return BtInstr.bond != 255;
 
         }
 

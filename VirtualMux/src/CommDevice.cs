@@ -26,8 +26,6 @@ namespace VirtualMux
         public object lockLastCommand = new object();
         private object _queueLock = new object();
 
-        private object _sendAll = new object();
-
         private System.Threading.ManualResetEvent _matchingReplyReceived = new System.Threading.ManualResetEvent(false);
         private System.Threading.ManualResetEvent _waitSendAllCommand = new System.Threading.ManualResetEvent(false);
         public const int TimeCheckQuitFlag = 500;
@@ -184,7 +182,7 @@ namespace VirtualMux
                             Match matchSvr = GeneralConst.REGEX_SVR.Match(value);
                             if (matchSvr.Success)
                             {
-                                ((BLEDevice)this).HasSvrOn = (matchSvr.Groups[1].Value == "1");
+                                ((BLEDevice)this).HasSvrOn = matchSvr.Groups[1].Value == "1";
 
                             }
                         }

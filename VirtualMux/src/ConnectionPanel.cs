@@ -48,7 +48,7 @@ namespace VirtualMux
             ChannelNumber = channelNumber;
             FlowDirection = FlowDirection.LeftToRight;
             this.Size = new System.Drawing.Size((int)(600 * GeneralConst.ScreenScalingFactor),
-                (int)((CUSTOM_HEIGHT) * GeneralConst.ScreenScalingFactor));
+                (int)(CUSTOM_HEIGHT * GeneralConst.ScreenScalingFactor));
             
             // Each Init method must run before its control is added below, since the fields are
             // still null until these calls assign them.
@@ -194,11 +194,11 @@ namespace VirtualMux
 
             if (instr.IsBle)
             {
-                imgTypeInstr.Image = (Image)Resources.bt_middle;
+                imgTypeInstr.Image = Resources.bt_middle;
             }
             else
             {
-                imgTypeInstr.Image = (Image)Resources.usb_sigle_small;
+                imgTypeInstr.Image = Resources.usb_sigle_small;
             }
         }
 

@@ -310,25 +310,25 @@ namespace VirtualMux
                 string commandToSend = "";
                 // An unlisted setting value leaves the command empty, and an empty
                 // "Identification" command is still queued.
-                switch ((int)(VMuxSettings.Instance.ChoosenDisplayName))
+                switch (VMuxSettings.Instance.ChoosenDisplayName)
                 {
 
-                    case (int)DisplayName.CUSTOM_NAME:
+                    case DisplayName.CUSTOM_NAME:
                         commandToSend = "ID?";
                         break;
-                    case (int)DisplayName.CUSTOM_NUMBER:
+                    case DisplayName.CUSTOM_NUMBER:
                         commandToSend = "NUM?";
                         break;
-                    case (int)DisplayName.DEFAULT_NAME:
+                    case DisplayName.DEFAULT_NAME:
                         commandToSend = "ID?";
                         break;
-                    case (int)DisplayName.ID:
+                    case DisplayName.ID:
                         commandToSend = "ID?";
                         break;
-                    case (int)DisplayName.SERIAL_NUMBER:
+                    case DisplayName.SERIAL_NUMBER:
                         commandToSend = "SN?";
                         break;
-                    case (int)DisplayName.UNIQUE_NAME:
+                    case DisplayName.UNIQUE_NAME:
                         // UNIQUE_NAME needs no reply from the device, so the name is computed
                         // right away and nothing is queued.
                         ComputeDisplayedName("");

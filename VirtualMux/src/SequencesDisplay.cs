@@ -28,7 +28,7 @@ namespace VirtualMux
             int i = 0;
             FlowLayoutPanel flpHorizontalDisplay = new FlowLayoutPanel();
             flpHorizontalDisplay.FlowDirection = FlowDirection.LeftToRight;
-            flpHorizontalDisplay.Size = new Size((int)((this.Width * 0.95) * GeneralConst.ScreenScalingFactor), (int)(HeightLine * GeneralConst.ScreenScalingFactor));
+            flpHorizontalDisplay.Size = new Size((int)(this.Width * 0.95 * GeneralConst.ScreenScalingFactor), (int)(HeightLine * GeneralConst.ScreenScalingFactor));
 
             lock (_addPanelObject)
             {
@@ -57,7 +57,7 @@ namespace VirtualMux
 
                         flpHorizontalDisplay = new FlowLayoutPanel();
                         flpHorizontalDisplay.FlowDirection = FlowDirection.LeftToRight;
-                        flpHorizontalDisplay.Size = new Size((int)((this.Width * 0.95) * GeneralConst.ScreenScalingFactor), (int)(HeightLine * GeneralConst.ScreenScalingFactor));
+                        flpHorizontalDisplay.Size = new Size((int)(this.Width * 0.95 * GeneralConst.ScreenScalingFactor), (int)(HeightLine * GeneralConst.ScreenScalingFactor));
                     }
 
                     // This sits inside the loop, so with no steps the buttons keep their designer

@@ -33,8 +33,7 @@ namespace VirtualMux
             listTrigger.Add(new DoNothingTrigger());
             foreach (Keys key in sylKeys)
             {
-                string name = "";
-                name = Enum.GetName(typeof(Keys), key);
+                string name = Enum.GetName(typeof(Keys), key);
                 if (key == Keys.F9) { name += " (USB FOOTSWITCH)"; }
                 listTrigger.Add(new KeyboardTrigger(key, 0) { Name = name });
             }

@@ -60,7 +60,7 @@ namespace VirtualMux
                     deviceToRemove = _ftdiDeviceList[id];
                     // The device is detached inside the lock, but Quit runs after the lock is
                     // released so a slow shutdown does not hold it.
-                    deviceToRemove.CurrentState = (ConnectionState.DEVICE_DISCONNECTED);
+                    deviceToRemove.CurrentState = ConnectionState.DEVICE_DISCONNECTED;
                     _ftdiDeviceList.Remove(id);
                 }
             }

@@ -1213,11 +1213,10 @@ namespace VirtualMux.BLE
         /* Command Class: ble_cls_gap, Command: ble_cmd_gap_discover_id */
         public static string ble_rsp_gap_discover(byte[] message)
         {
-            int result = 0;
             // The first two payload bytes, 4 and 5, form a 16-bit result, low byte first: bytes
             // 0x81, 0x01 give 0x0181. The array must hold at least 6 bytes. A shorter or null
             // array throws, and nothing in this method catches it.
-            result = (message[5] << 8) & 0x0000ff00;
+            int result = (message[5] << 8) & 0x0000ff00;
             result = (message[4] & 0x000000ff) | result;
 
             // Only a zero result is logged. The value returned below does not depend on it and is
@@ -1268,8 +1267,7 @@ namespace VirtualMux.BLE
             string Log = "";
             try
             {
-                ble_msg msg_from_api = new ble_msg();
-                msg_from_api = apis[p_iMsgID];
+                ble_msg msg_from_api = apis[p_iMsgID];
 
                 // Byte 0 is compared with 0x80, the only value that marks an event. Events print
                 // class and command only, so the scan-response row gives "0x06 0x00 ".
@@ -1278,12 +1276,9 @@ namespace VirtualMux.BLE
                     byte[] arrayofdata = { msg_from_api.hdr.cls, msg_from_api.hdr.command };
                     foreach (byte element in arrayofdata)
                     {
-                        // The char, int, string and UInt32 conversions leave the value unchanged.
                         // Each byte ends up as 0x and two lowercase hex digits followed by a
                         // space, so a non-empty result always ends with a space.
-                        char c = (char)element;
-                        int i = (int)c;
-                        Log += string.Format("0x{0:x2} ", Convert.ToUInt32(i.ToString()));
+                        Log += string.Format("0x{0:x2} ", element);
                     }
                 }
                 else
@@ -1293,9 +1288,7 @@ namespace VirtualMux.BLE
                     byte[] arrayofdata = { msg_from_api.hdr.type_hilen, Convert.ToByte(msg_from_api.hdr.lolen), msg_from_api.hdr.cls, msg_from_api.hdr.command };
                     foreach (byte element in arrayofdata)
                     {
-                        char c = (char)element;
-                        int i = (int)c;
-                        Log += string.Format("0x{0:x2} ", Convert.ToUInt32(i.ToString()));
+                        Log += string.Format("0x{0:x2} ", element);
                     }
                 }
             }
@@ -1327,11 +1320,10 @@ namespace VirtualMux.BLE
         /* Command Class: ble_cls_connection, Command: ble_evt_connection_disconnected_id */
         public static byte ble_evt_connection_disconnected(byte[] message)
         {
-            int result = 0;
             // Bytes 5 and 6 form the reason, low byte first: 0x13, 0x02 give 0x213. Byte 4 is
             // returned, so the array needs at least 7 bytes. Nothing here catches a shorter or
             // null array.
-            result = (message[6] << 8) & 0x0000ff00;
+            int result = (message[6] << 8) & 0x0000ff00;
             result = (message[5] & 0x000000ff) | result;
             System.Console.WriteLine("ble_evt_connection_disconnected() ---> Reason: 0x{0:X}",result);
             return message[4];
@@ -1346,15 +1338,12 @@ namespace VirtualMux.BLE
             string Log = "";
             try
             {
-                ble_msg msg_from_api = new ble_msg();
-                msg_from_api = apis[p_iMsgID];
+                ble_msg msg_from_api = apis[p_iMsgID];
 
                 byte[] arrayofdata = { msg_from_api.hdr.cls, msg_from_api.hdr.command };
                 foreach (byte element in arrayofdata)
                 {
-                    char c = (char)element;
-                    int i = (int)c;
-                    Log += string.Format("0x{0:x2} ", Convert.ToUInt32(i.ToString()));
+                    Log += string.Format("0x{0:x2} ", element);
                 }
             }
             catch (Exception)
