@@ -12,7 +12,7 @@ namespace VirtualMux
     public abstract class CommDevice
     {
         private readonly object _senderThreadLock = new object();
-        private readonly object needRequestLock = new object();
+        private readonly object _needRefreshLock = new object();
         protected Thread senderThread;
         /// <summary>
         /// One shared instance for all devices; its refresh flag makes the sender thread re-queue
@@ -48,14 +48,14 @@ namespace VirtualMux
         {
             get
             {
-                lock (needRequestLock)
+                lock (_needRefreshLock)
                 {
                     return _needRefresh;
                 }
             }
             set
             {
-                lock (needRequestLock)
+                lock (_needRefreshLock)
                 {
                     if (value)
                     {

@@ -294,9 +294,9 @@ namespace VirtualMux
                 String invalidValue = "NaN";
                 WriteToVirtualPort(invalidValue + GeneralConst.END_CHAR);
 
-                List<List<string>> listLisfOfFrame = new List<List<string>>();
-                listLisfOfFrame.Add(CreateFrameByChannel(invalidValue, "", false));
-                ExportNew.Instance.ExportDataNew(listLisfOfFrame);
+                List<List<string>> listOfFrames = new List<List<string>>();
+                listOfFrames.Add(CreateFrameByChannel(invalidValue, "", false));
+                ExportNew.Instance.ExportDataNew(listOfFrames);
             }
         }
 
@@ -475,18 +475,18 @@ namespace VirtualMux
                 WriteToVirtualPort(sendData + GeneralConst.END_CHAR, dr.TolSigneValue);
                 if (dr.IsNumericValue)// if the data is a value to export
                 {
-                    List<List<string>> listLisfOfFrame = new List<List<string>>();
+                    List<List<string>> listOfFrames = new List<List<string>>();
          
                     // The "(n)" suffix on the channel id is added only when a frame carries more
                     // than one result; a single result is exported as plain "CHAn".
                     if (listData.Count > 1)
-                        listLisfOfFrame.Add(CreateFrameByChannel(
+                        listOfFrames.Add(CreateFrameByChannel(
                             Regex.Replace(sendData, @"\+", ""), dr.TolSigneValue, false, i.ToString()));
                     else
-                        listLisfOfFrame.Add(CreateFrameByChannel(
+                        listOfFrames.Add(CreateFrameByChannel(
                             Regex.Replace(sendData, @"\+", ""), dr.TolSigneValue, false, ""));
                     i++;
-                    ExportNew.Instance.ExportDataNew(listLisfOfFrame);
+                    ExportNew.Instance.ExportDataNew(listOfFrames);
                 }
       
             }

@@ -15,7 +15,7 @@ namespace VirtualMux
         protected override void DeviceDetectedFunction(CommDevice device)
         {
             if (device == null) return;
-            Instrument Instrument = null;
+            Instrument instrument = null;
 
             if (device is BLEDevicePedal)
             {
@@ -90,11 +90,11 @@ namespace VirtualMux
                 }
             }
 
-            if (Instrument == null)
+            if (instrument == null)
             {
-                Instrument = new Instrument(device);
-                if (Instrument == null) return;
-                Instrument.InitDevice();
+                instrument = new Instrument(device);
+                if (instrument == null) return;
+                instrument.InitDevice();
             }
 
             // Channel allocation, limit checks and dictionary insertion happen under one lock so
@@ -105,13 +105,13 @@ namespace VirtualMux
 
                 // -1 means no channel has been assigned yet. Returning when no channel is free
                 // leaves the device without an instrument entry.
-                if (Instrument.ChannelNumber == -1)
+                if (instrument.ChannelNumber == -1)
                 {
                     //Detect the first channel free
                     int nextChannelFree;
                     if (findNextFreeChannel(out nextChannelFree))
                     {
-                        Instrument.ChannelNumber = nextChannelFree;
+                        instrument.ChannelNumber = nextChannelFree;
                         // freeChannels is zero-based while channel numbers start at 1, so channel
                         // 3 marks index 2 as taken.
                         freeChannels[nextChannelFree - 1] = false;
@@ -126,20 +126,20 @@ namespace VirtualMux
                 // device gives back the channel marked taken above.
                 if (device is BLEDevicePedal && dictInstrument.Count >= 32)
                 {
-                    freeChannels[Instrument.ChannelNumber - 1] = true;
+                    freeChannels[instrument.ChannelNumber - 1] = true;
                     return;
                 }
 
                 if (HasReachLimitConnection(device))
                 {
-                    freeChannels[Instrument.ChannelNumber - 1] = true;
+                    freeChannels[instrument.ChannelNumber - 1] = true;
                     UpdateInfoMessage("Instrument limit reached");
                     return;
                 }
 
                 // When the channel is already occupied, a USB device is disconnected at library
                 // level so it does not stay open without a channel.
-                if (dictInstrument.ContainsKey(Instrument.ChannelNumber))
+                if (dictInstrument.ContainsKey(instrument.ChannelNumber))
                 {
                     if (device is USBDevice)
                     {
@@ -150,37 +150,37 @@ namespace VirtualMux
                 }
 
                 AxVSPortAx axvsp = FindNextVirtualPort();
-                int intVspNum = FindNextFreePort(); ;
+                int intVspNum = FindNextFreePort();
 
-                AssignVirtualPort(Instrument, intVspNum, true);
+                AssignVirtualPort(instrument, intVspNum, true);
 
-                Instrument.ValueChanged -= DisplayValueEventChanged;
-                Instrument.ValueChanged += DisplayValueEventChanged;
+                instrument.ValueChanged -= DisplayValueEventChanged;
+                instrument.ValueChanged += DisplayValueEventChanged;
 
-                Instrument.InstrumentDisplayNameChanged -= Instrument_InstrumentDisplayNameChanged;
-                Instrument.InstrumentDisplayNameChanged += Instrument_InstrumentDisplayNameChanged;
+                instrument.InstrumentDisplayNameChanged -= Instrument_InstrumentDisplayNameChanged;
+                instrument.InstrumentDisplayNameChanged += Instrument_InstrumentDisplayNameChanged;
 
-                Instrument.ActiveChannelChanged -= Instrument_ActiveChannelChanged;
-                Instrument.ActiveChannelChanged += Instrument_ActiveChannelChanged;
+                instrument.ActiveChannelChanged -= Instrument_ActiveChannelChanged;
+                instrument.ActiveChannelChanged += Instrument_ActiveChannelChanged;
 
                 if (VMuxSettings.Instance.HasChannelAutoSelection)
                 {
-                    Instrument.AutoDetected -= InstrumentAutoDetected;
-                    Instrument.AutoDetected += InstrumentAutoDetected;
+                    instrument.AutoDetected -= InstrumentAutoDetected;
+                    instrument.AutoDetected += InstrumentAutoDetected;
                 }
 
-                dictInstrument.Add(Instrument.ChannelNumber, Instrument);
+                dictInstrument.Add(instrument.ChannelNumber, instrument);
 
-                Instrument.SendSelectedIdCommand();
+                instrument.SendSelectedIdCommand();
 
-                AssignInstrumentToUI(Instrument.ChannelNumber, Instrument);
-                UpdateConnectionStateOnUI(Instrument.ChannelNumber, true);
+                AssignInstrumentToUI(instrument.ChannelNumber, instrument);
+                UpdateConnectionStateOnUI(instrument.ChannelNumber, true);
 
                 if (CurrentActiveChannel == 0)
-                    CurrentActiveChannel = Instrument.ChannelNumber;
+                    CurrentActiveChannel = instrument.ChannelNumber;
 
-                if (Instrument.Device != null)
-                    Instrument.Device.NeedRefresh = IsSettingsOpen || VMuxSettings.Instance.HasChannelAutoSelection;
+                if (instrument.Device != null)
+                    instrument.Device.NeedRefresh = IsSettingsOpen || VMuxSettings.Instance.HasChannelAutoSelection;
 
                 UpdateUIFunction();
             }

@@ -191,8 +191,8 @@ namespace VirtualMux
         /// </summary>
         public string readStringFromFile(string label)
         {
-            int l = 0;
-            string text = null;
+            int id = 0;
+            string text;
 
             // A language with no file entry is reset to ENGLISH here, so the fallback also changes
             // selectedLanguage for every later call.
@@ -209,34 +209,34 @@ namespace VirtualMux
             // resource, whatever language is selected.
             if (text != null)
             {
-                // An unknown label leaves l at 0, so the search is for "[0]" and normally ends in
+                // An unknown label leaves id at 0, so the search is for "[0]" and normally ends in
                 // the empty string.
                 if (translationDictionary.ContainsKey(label))
-                    l = translationDictionary[label];
+                    id = translationDictionary[label];
 
                 // Entries are a "[id]" line followed by the text, as in "[9009]" then "OK";
                 // Contains is an ordinal match, so "[900]" would not match inside "[9009]".
-                if (VirtualMux.Properties.Resources.eng.Contains("[" + l.ToString() + "]"))
+                if (VirtualMux.Properties.Resources.eng.Contains("[" + id.ToString() + "]"))
                 {
-                    int a = VirtualMux.Properties.Resources.eng.IndexOf("[" + l.ToString() + "]");
-                    // For "[9009]" b is 8, so the text starts at a + 8, just after the CR LF that
-                    // ends the id line.
-                    int b = ("[" + l.ToString() + "]").Length + 2;
-                    byte actu = 0; int n = -1;
+                    int entryStart = VirtualMux.Properties.Resources.eng.IndexOf("[" + id.ToString() + "]");
+                    // For "[9009]" textOffset is 8, so the text starts at entryStart + 8, just after
+                    // the CR LF that ends the id line.
+                    int textOffset = ("[" + id.ToString() + "]").Length + 2;
+                    byte currentByte = 0; int textLength = -1;
                     // Scans one character at a time until a carriage return (byte 13), so each
                     // entry must end in CR; with no CR after it, Substring throws at the end of
                     // the resource.
-                    while (actu != 13) // lecture jusqu'à \r
+                    while (currentByte != 13) // lecture jusqu'à \r
                     {
-                        n++;
+                        textLength++;
                         // Non-ASCII characters become '?' (63) under ASCII encoding, so only the
                         // CR byte stops the loop.
-                        Byte[] abc = ASCIIEncoding.ASCII.GetBytes(VirtualMux.Properties.Resources.eng.Substring(a + b + n, 1));
-                        actu = abc[0];
+                        Byte[] characterBytes = ASCIIEncoding.ASCII.GetBytes(VirtualMux.Properties.Resources.eng.Substring(entryStart + textOffset + textLength, 1));
+                        currentByte = characterBytes[0];
                     }
-                    // n counts the characters before the CR, so the returned text excludes the CR
-                    // and any LF after it.
-                    return VirtualMux.Properties.Resources.eng.Substring(a + b, n);
+                    // textLength counts the characters before the CR, so the returned text excludes
+                    // the CR and any LF after it.
+                    return VirtualMux.Properties.Resources.eng.Substring(entryStart + textOffset, textLength);
                 }
             }
             // Returned when the label's id has no entry in the resource, so callers get "" rather

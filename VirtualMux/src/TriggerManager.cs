@@ -23,7 +23,7 @@ namespace VirtualMux
             }
         }
 
-        Keys[] sylKeys = new Keys[] { Keys.F1, Keys.F2, Keys.F3, Keys.F4, Keys.F5, Keys.F6, Keys.F7, Keys.F8, Keys.F9, Keys.F10, Keys.F11, Keys.F12 };
+        Keys[] functionKeys = new Keys[] { Keys.F1, Keys.F2, Keys.F3, Keys.F4, Keys.F5, Keys.F6, Keys.F7, Keys.F8, Keys.F9, Keys.F10, Keys.F11, Keys.F12 };
 
         private TriggerManager()
         {
@@ -31,7 +31,7 @@ namespace VirtualMux
             // Order: 0 = do nothing, 1 to 12 = F1 to F12, 13 = Enter, 14 = CTRL + Enter, 15
             // entries in all.
             listTrigger.Add(new DoNothingTrigger());
-            foreach (Keys key in sylKeys)
+            foreach (Keys key in functionKeys)
             {
                 string name = Enum.GetName(typeof(Keys), key);
                 if (key == Keys.F9) { name += " (USB FOOTSWITCH)"; }
@@ -54,11 +54,11 @@ namespace VirtualMux
         {
             get
             {
-                foreach (ITriggerSource at in listTrigger)
+                foreach (ITriggerSource trigger in listTrigger)
                 {
                     // Yields the items one by one, so callers cannot add to or remove from the
                     // list through this property.
-                    yield return at;
+                    yield return trigger;
                 }
             }
         }

@@ -44,9 +44,9 @@ namespace VirtualMux
                 {
                     // The iterator is lazy: changing the list through Clear or Add while a caller
                     // is still enumerating throws InvalidOperationException on the next step.
-                    foreach (var DAQ in listSequence)
+                    foreach (var sequenceObject in listSequence)
                     {
-                        yield return DAQ;
+                        yield return sequenceObject;
                     }
                 }
             }
