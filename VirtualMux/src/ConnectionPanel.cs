@@ -356,7 +356,7 @@ namespace VirtualMux
             cmbChannelSelection.Name = "cmbChannelSelection";
             cmbChannelSelection.SelectionChangeCommitted += new System.EventHandler(this.cmbChannelSelection_SelectionChangeCommitted);
             this.cmbChannelSelection.Margin = new System.Windows.Forms.Padding(0,0,10,0);
-            for (int j = 0; j < 32; j++)
+            for (int j = 0; j < AbstractMode.MAX_CHANNELS; j++)
             {
                 cmbChannelSelection.Items.Add("CHA" + (j + 1).ToString());
             }

@@ -124,7 +124,7 @@ namespace VirtualMux
 
                 // At most 32 instruments may be present before a pedal is refused. A refused
                 // device gives back the channel marked taken above.
-                if (device is BLEDevicePedal && dictInstrument.Count >= 32)
+                if (device is BLEDevicePedal && dictInstrument.Count >= MAX_CHANNELS)
                 {
                     freeChannels[instrument.ChannelNumber - 1] = true;
                     return;

@@ -153,7 +153,7 @@ namespace VirtualMux
 			txtListChannel.BorderStyle = BorderStyle.None;
 			// A list of exactly 32 entries is shown as All; any other count lists the numbers
 			// joined by dashes, e.g. 1-4-7.
-			if (_sequenceAction.ListChannels.Count == 32)
+			if (_sequenceAction.ListChannels.Count == AbstractMode.MAX_CHANNELS)
 				txtListChannel.Text = "Channels: All";
 			else
 				txtListChannel.Text = "Channels: " + string.Join("-", _sequenceAction.ListChannels.Select(x => x.ToString()).ToArray());

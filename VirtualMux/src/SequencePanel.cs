@@ -112,7 +112,7 @@ namespace VirtualMux
                     lblDummyLabel.Visible = true;
                     btnChannelSelection.Visible = false;
                 }
-                else if (_listChannels.Count == 32)
+                else if (_listChannels.Count == AbstractMode.MAX_CHANNELS)
                 {
                     // Any list of exactly 32 entries is shown as "All", whatever its contents.
                     cmbChannelSelection.SelectedIndex = 0;
@@ -331,7 +331,7 @@ namespace VirtualMux
             // and the commit handler both depend on it.
             cmbChannelSelection.Items.Add("All");
             cmbChannelSelection.Items.Add("Custom");
-            for (int i = 0; i < 32; i++)
+            for (int i = 0; i < AbstractMode.MAX_CHANNELS; i++)
             {
                 cmbChannelSelection.Items.Add("CHA" + (i + 1).ToString());
                 // A new row therefore starts as "All" with all 32 channels in its list.
@@ -353,7 +353,7 @@ namespace VirtualMux
             if (index == 0) //all
             {
                 lblDummyLabel.Visible = true;
-                for (int i = 0; i < 32; i++)
+                for (int i = 0; i < AbstractMode.MAX_CHANNELS; i++)
                 {
                     ListChannels.Add(i + 1);
                 }
